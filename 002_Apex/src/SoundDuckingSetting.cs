@@ -1,0 +1,10 @@
+/// <summary>
+/// DoNotDuck is zero, so ducking stays off by default.
+/// </summary>
+public enum SoundDuckingSetting
+{
+	DoNotDuck,
+	OnlyDuckSFX,
+	OnlyDuckMusic,
+	DuckAll
+}
