@@ -1,0 +1,6 @@
+namespace ClientSDK.Renrevel
+{
+	public interface DataObject : IdReferenceable
+	{
+	}
+}
