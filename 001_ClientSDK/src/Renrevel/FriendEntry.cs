@@ -1,0 +1,6 @@
+namespace ClientSDK.Renrevel
+{
+	public class FriendEntry
+	{
+	}
+}

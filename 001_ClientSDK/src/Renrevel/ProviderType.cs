@@ -1,0 +1,7 @@
+namespace ClientSDK.Renrevel
+{
+	public enum ProviderType
+	{
+		FACEBOOK
+	}
+}

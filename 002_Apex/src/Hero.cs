@@ -1,0 +1,6 @@
+public class Hero : CharacterModel
+{
+	public Constants.Heroes Type;
+	public Constants.Gender Gender;
+	public string PromoCode;
+}

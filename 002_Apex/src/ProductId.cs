@@ -1,0 +1,4 @@
+public enum ProductId
+{
+	PARKING_LOT
+}

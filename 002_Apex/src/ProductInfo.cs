@@ -1,0 +1,5 @@
+public class ProductInfo
+{
+	public string CurrencySymbol;
+	public string Price;
+}

@@ -1,0 +1,9 @@
+using System.Net;
+
+public class PurchaseResponse
+{
+	public PurchaseResult Result;
+	public string ProductId;
+	public string Receipt;
+	public HttpStatusCode StatusCode;
+}

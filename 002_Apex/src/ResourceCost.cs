@@ -1,0 +1,5 @@
+public class ResourceCost
+{
+	public ResourceType Type;
+	public int Quantity;
+}

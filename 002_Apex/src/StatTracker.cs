@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Serialization;
+
+public class StatTracker
+{
+	[JsonInclude]
+	private Dictionary<string, double> _stats = new Dictionary<string, double>();
+
+	/// <summary>
+	/// A stat never recorded reads as default(T), 0 for numbers.
+	/// </summary>
+	public T GetStat<T>(string name)
+	{
+		double value;
+		return _stats.TryGetValue(name, out value) ? (T)Convert.ChangeType(value, typeof(T)) : default(T);
+	}
+
+	public void SetStat(string name, double value)
+	{
+		_stats[name] = value;
+	}
+}

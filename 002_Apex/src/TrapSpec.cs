@@ -1,0 +1,4 @@
+public class TrapSpec : CraftingSpec
+{
+	public float Damage;
+}

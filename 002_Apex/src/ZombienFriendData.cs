@@ -1,0 +1,4 @@
+public class ZombienFriendData
+{
+	public int MostWaves;
+}
