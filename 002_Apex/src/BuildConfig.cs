@@ -1,0 +1,5 @@
+public class BuildConfig {
+	public static BuildConfig ActiveConfig { get; set; }
+
+	public bool AdminFlags;
+}
