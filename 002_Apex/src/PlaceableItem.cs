@@ -1,4 +1,4 @@
 using UnityEngine;
 
-public class PlaceableItem : MonoBehaviour {
+public class PlaceableItem : Entity {
 }

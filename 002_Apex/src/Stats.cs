@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class Stats : MonoBehaviour
+{
+	public string Id;
+	public string Name;
+	public float StartingHealth;
+
+	public float Health { get; private set; }
+
+	public event Callback<Stats, float, bool> EntityDamaged;
+	public event Callback<Stats, float> EntityHealed;
+	public event Callback<Stats, Entity[], Item> EntityDied;
+
+	void Start()
+	{
+		Health = StartingHealth;
+	}
+
+	public void TakeDamage(float damage, bool crit, Item weapon, params Entity[] attackers)
+	{
+		bool wasAlive = Health > 0;
+		Health -= damage;
+		if (EntityDamaged != null) EntityDamaged(this, damage, crit);
+		if (wasAlive && Health <= 0 && EntityDied != null) EntityDied(this, attackers, weapon);
+	}
+
+	public void Heal(float amount)
+	{
+		Health += amount;
+		if (EntityHealed != null) EntityHealed(this, amount);
+	}
+}

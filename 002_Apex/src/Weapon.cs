@@ -1,0 +1,5 @@
+public class Weapon : Item
+{
+	public WeaponSpec Spec;
+	public float Health;
+}
