@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PaginationDot : MonoBehaviour
+{
+	public int Index;
+	public GameObject Fill;
+}
