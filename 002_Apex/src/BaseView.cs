@@ -15,7 +15,7 @@ using System;
             _data = data;
         }
 
-        public void PushView<TPushedInputData, TPushedOutputData>(ViewEnum viewType, TPushedInputData data, Action<TPushedOutputData> callback, bool removeCurrentDialogFromStack = false)
+        public void PushView<TPushedInputData, TPushedOutputData>(ViewEnum viewType, TPushedInputData data, Action<TPushedOutputData> callback = null, bool removeCurrentDialogFromStack = false)
         {
             _stack.Push(viewType, data, callback, removeCurrentDialogFromStack);
         }

@@ -1,0 +1,18 @@
+using System.Collections;
+using ClientSDK.Renrevel;
+using UnityEngine;
+
+public class BaseScript : MonoBehaviour {
+	/// <summary>Yield it in a coroutine to resume once op is Done.</summary>
+	protected Coroutine WaitFor(IAsyncOp op) {
+		return StartCoroutine(Until(op));
+	}
+
+	protected Coroutine StartAndWaitFor(IEnumerator routine) {
+		return StartCoroutine(routine);
+	}
+
+	IEnumerator Until(IAsyncOp op) {
+		while (!op.Done) yield return null;
+	}
+}

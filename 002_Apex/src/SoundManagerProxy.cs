@@ -1,0 +1,5 @@
+public static class SoundManagerProxy {
+	public static void PlaySFX(string name, bool flag) {
+		SoundManager.PlaySFX(name);
+	}
+}
