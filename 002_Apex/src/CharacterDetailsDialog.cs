@@ -1,4 +1,5 @@
 using UnityEngine;
+using Extensions;
 using System.Collections.Generic;
 
 using ClientSDK.Renrevel;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ClientSDK.Renrevel;
 using UnityEngine;
+using Extensions;
 
 /// <summary>
 /// Input is the character id and page to open on; the result is the id selected when configured.
