@@ -1,6 +1,4 @@
 using System.Linq;
-using ClientSDK.Renrevel;
-using ClientSDK.Utils;
 using UnityEngine;
 using Xunit;
 
