@@ -1,4 +1,5 @@
 using System.Linq;
+using ClientSDK.Renrevel;
 using UnityEngine;
 using Xunit;
 
