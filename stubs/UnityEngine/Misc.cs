@@ -70,6 +70,9 @@ namespace UnityEngine {
 			var d = position - transform.position;
 			return new Vector3(d.x + Screen.width / 2f, d.y + Screen.height / 2f, d.z);
 		}
+
+		public Vector3 ScreenToWorldPoint(Vector3 position) =>
+			transform.position + new Vector3(position.x - Screen.width / 2f, position.y - Screen.height / 2f, position.z);
 	}
 
 	public class Shader {

@@ -1,0 +1,27 @@
+public class HeroStats : Stats
+{
+	/// <summary>
+	/// Every level takes the same XP; what is earned past a full level counts towards the next one.
+	/// </summary>
+	private const int XP_PER_LEVEL = 100;
+
+	private int _xp;
+
+	public int Level { get; private set; } = 1;
+
+	public float LevelProgress { get { return _xp / (float)XP_PER_LEVEL; } }
+
+	public event Callback<HeroStats, int> XpEarned;
+	public event Callback<HeroStats, int> LevelUp;
+
+	public void EarnXp(int xp)
+	{
+		_xp += xp;
+		if (XpEarned != null) XpEarned(this, xp);
+		for (; _xp >= XP_PER_LEVEL; _xp -= XP_PER_LEVEL)
+		{
+			Level++;
+			if (LevelUp != null) LevelUp(this, Level);
+		}
+	}
+}

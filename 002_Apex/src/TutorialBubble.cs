@@ -1,0 +1,7 @@
+public class TutorialBubble
+{
+	public enum Alignment
+	{
+		LEFT
+	}
+}

@@ -1,0 +1,5 @@
+public class TutorialStep
+{
+	public string Id;
+	public string Text;
+}
