@@ -1,4 +1,8 @@
+using System.Collections;
+using System.Collections.Generic;
 using System.Text.Json;
+using System.Text.Json.Serialization;
+using ClientSDK.Renrevel;
 using UnityEngine;
 
 /// <summary>
@@ -14,6 +18,26 @@ public class Account
 	public string Id;
 	public AccountPublicData PublicData = new AccountPublicData();
 	public AccountPrivateData PrivateData = new AccountPrivateData();
+	public Account[] Friends;
+	public string DisplayName;
+
+	[JsonInclude]
+	private List<ProviderType> _networks = new List<ProviderType>();
+
+	public bool IsInNetworks(ProviderType type)
+	{
+		return _networks.Contains(type);
+	}
+
+	/// <summary>
+	/// Links the account to the network only when its sign-in says yes.
+	/// </summary>
+	public IEnumerator Authenticate(ProviderType type)
+	{
+		if (FacebookSignIn.LogIn() && !_networks.Contains(type))
+			_networks.Add(type);
+		yield break;
+	}
 
 	public static void SaveLocal()
 	{

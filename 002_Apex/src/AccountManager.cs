@@ -18,4 +18,13 @@ public static class AccountManager
 				account.PublicData.AchievementLog.Achievements[spec.Id] = new AchievementRecord { Id = spec.Id };
 		Account.Instance = account;
 	}
+
+	/// <summary>
+	/// Saves the account on this device and sends the same JSON to the server.
+	/// </summary>
+	public static void SaveAccountServerImmediate()
+	{
+		Account.SaveLocal();
+		AppController.AppClient.SaveAccount(Account.Instance.Id, PlayerPrefs.GetString(Account.LocalKey));
+	}
 }

@@ -8,6 +8,7 @@ using UnityEngine;
 public class AppController : MonoBehaviour
 {
 	public static BuildConfig BuildSettings { get; private set; }
+	public static AppClient AppClient { get; private set; }
 
 	private void Awake()
 	{
@@ -16,6 +17,7 @@ public class AppController : MonoBehaviour
 
 		BuildConfig.ActiveConfig = Json.GetObjectFromJson<BuildConfig>(Resources.Load<TextAsset>("Settings/BuildConfig").text);
 		BuildSettings = BuildConfig.ActiveConfig;
+		AppClient = new AppClient();
 
 		Store<Hero>("Heroes");
 		Store<Zombien>("Zombiens");
@@ -25,6 +27,14 @@ public class AppController : MonoBehaviour
 		Store<Product>("Products");
 
 		AccountManager.LoadLocal();
+	}
+
+	/// <summary>
+	/// The server's answers arrive here, one frame after the request.
+	/// </summary>
+	private void Update()
+	{
+		AppClient.Poll();
 	}
 
 	private static void Store<T>(string file) where T : class, DataObject

@@ -1,4 +1,4 @@
-// Stand-in for Unity's services and built-in components: Time, Application, Screen, PlayerPrefs, Debug, layers, camera, renderers, colliders, audio.
+// Stand-in for Unity's services and built-in components: Time, Application, Screen, QualitySettings, PlayerPrefs, Debug, layers, camera, renderers, colliders, audio.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +28,11 @@ namespace UnityEngine {
 			Screen.width = width;
 			Screen.height = height;
 		}
+	}
+
+	public static class QualitySettings {
+		internal static int _level;
+		public static void SetQualityLevel(int index) => _level = index;
 	}
 
 	public static class SystemInfo {
