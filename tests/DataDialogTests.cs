@@ -8,7 +8,7 @@ public class DataDialogTests
 	{
 		Engine.Reset();
 		new GameObject("AppController").AddComponent<AppController>();
-		Engine.Step(1 / 30f);
+		Engine.Run(0.5f);
 	}
 
 	static T Show<TIn, TOut, T>(ViewEnum view, TIn data) where T : BaseViewAbstract

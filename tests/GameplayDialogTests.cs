@@ -8,6 +8,7 @@ public class GameplayDialogTests
 	static Player Level(int cash, params ResourceCost[] held)
 	{
 		new GameObject("AppController").AddComponent<AppController>();
+		Engine.Run(0.5f);
 		var player = new GameObject("Player").AddComponent<Player>();
 		player.Cash = cash;
 		player.Inventory.Resources = held;

@@ -14,7 +14,7 @@ public class LeaderboardSettingsTests
 		GameServer.Reset();
 		AppStore.Reset();
 		new GameObject("AppController").AddComponent<AppController>();
-		Engine.Step(1 / 30f);
+		Engine.Run(0.5f);
 		Account.Instance.PublicData.Alias = "Zed";
 		return Account.Instance;
 	}

@@ -29,6 +29,11 @@ public class AppController : MonoBehaviour
 		AccountManager.LoadLocal();
 	}
 
+	private void Start()
+	{
+		SceneTransition.LoadScene(Scenes.MainMenu);
+	}
+
 	/// <summary>
 	/// The server's answers arrive here, one frame after the request.
 	/// </summary>

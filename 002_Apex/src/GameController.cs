@@ -1,3 +1,5 @@
+using UnityEngine;
+
 public class GameController : MonoSingleton<GameController>
 {
 	public enum GameMode
@@ -11,5 +13,13 @@ public class GameController : MonoSingleton<GameController>
 	public static void SetGameMode(GameMode mode)
 	{
 		Mode = mode;
+	}
+
+	/// <summary>
+	/// The board of the level being played.
+	/// </summary>
+	public string LeaderboardId
+	{
+		get { return Application.loadedLevelName == Scenes.bungalow.ToString() ? "survival_bungalow" : "survival"; }
 	}
 }

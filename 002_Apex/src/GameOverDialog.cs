@@ -68,9 +68,9 @@ public class GameOverDialog : BaseView<GameSessionData, bool>
         SoundManager.PlaySFX("General_Menu_Button_Positive");
         // Re-applies the current game mode before reloading.
         GameController.SetGameMode(GameController.Mode);
-        // Restarts in the bungalow scene when that is the one loaded, otherwise returns to the
-        // world map.
-        Scenes scene = (Application.loadedLevelName == "bungalow") ? Scenes.Bungalow : Scenes.WorldMap;
+        // Replays the level being played: the bungalow scene when that is the one loaded, otherwise
+        // the studio.
+        Scenes scene = (Application.loadedLevelName == "bungalow") ? Scenes.bungalow : Scenes.studio;
         SceneTransition.LoadScene(scene);
         Close();
     }

@@ -145,7 +145,7 @@ public class SurvivalSelectionDialog : BaseView<bool, bool>
 		{
             ProductPurchaser.RewardProductOnClient(Product.GetProduct(id));
 		}
-		else if (purchase.Value.Result == PurchaseResult.ERROR)
+		else if (purchase.Value.Result == PurchaseResult.FAILED)
 		{
 			MessageDialog.MessageData data = new MessageDialog.MessageData();
 			data.ButtonText = "Okay";
