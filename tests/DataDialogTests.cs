@@ -126,10 +126,12 @@ public class DataDialogTests
 		Assert.Equal(0, FilledDot(dialog.PaginationContainer));
 
 		Tap(dialog, "Next");
+		Assert.Equal("Otis", dialog.Name.Text);
+		Tap(dialog, "Next");
 		Assert.Equal(new[] { "Vince", "NM Sponsor Exclusive", "Promo Code Needed!" }, Texts(dialog.Name, dialog.AboutLabel, dialog.PromoHeader));
 		Assert.True(dialog.PromoContainer.activeSelf && !dialog.SelectButton.activeSelf);
 		Assert.Same(Shader.Find("FentaRio/Ghosted"), ModelShader(dialog.ModelContainer));
-		Assert.Equal(1, FilledDot(dialog.PaginationContainer));
+		Assert.Equal(2, FilledDot(dialog.PaginationContainer));
 		int pos = 6;
 		Tap(dialog, "Entry");
 		((IKeyFocusable)dialog.PromoEntry).SetInputText("NM2014", ref pos);
