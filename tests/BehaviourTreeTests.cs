@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Behave.Runtime;
+using UnityEngine;
 using Xunit;
 
 public class BehaviourTreeTests
@@ -45,22 +46,18 @@ public class BehaviourTreeTests
 	[Fact]
 	public void CombatTreeCallsHandlersInTheOrderItsCommentsGive()
 	{
+		Engine.Reset();
 		var agent = new Agent();
 		agent.Answers["HasManualTarget"] = BehaveResult.Failure;
 		agent.Answers["CheckControlOverride"] = BehaveResult.Failure;
 		Tree tree = BLZombien_BT.InstantiateTree(BLZombien_BT.TreeType.Combat, agent);
 		Assert.Equal(BehaveResult.Success, Run(tree, agent));
 		Assert.Equal(new[] { "HasManualTarget", "ShouldFindTarget", "FindNearestTarget", "CheckControlOverride", "CheckIsPathing", "CheckTargetAttackable", "CancelPath" }, agent.Calls);
-	}
 
-	[Fact]
-	public void CombatTreeRepathsWhenNotPathingAndFailsUnderControlOverride()
-	{
-		var agent = new Agent();
+		agent.Calls.Clear();
+		agent.Answers["HasManualTarget"] = BehaveResult.Success;
 		agent.Answers["CheckIsPathing"] = BehaveResult.Failure;
 		agent.Answers["CheckTargetAttackable"] = BehaveResult.Failure;
-		Tree tree = BLZombien_BT.InstantiateTree(BLZombien_BT.TreeType.Combat, agent);
-		agent.Answers["CheckControlOverride"] = BehaveResult.Failure;
 		Assert.Equal(BehaveResult.Success, Run(tree, agent));
 		Assert.Equal(new[] { "HasManualTarget", "CheckControlOverride", "CheckIsPathing", "CheckTargetAttackable", "ShouldRepath", "PathToTarget" }, agent.Calls);
 
@@ -73,6 +70,7 @@ public class BehaviourTreeTests
 	[Fact]
 	public void HeroTreeFallsBackToPatrolWhichFails()
 	{
+		Engine.Reset();
 		var agent = new Agent();
 		agent.Answers["CheckControlOverride"] = BehaveResult.Success;
 		Tree tree = BLZombien_BT.InstantiateTree(BLZombien_BT.TreeType.Hero, agent);
@@ -86,6 +84,7 @@ public class BehaviourTreeTests
 	[Fact]
 	public void LibraryNamesTreesAndIdsAndResetForwardsFallsBackToTheAgent()
 	{
+		Engine.Reset();
 		var agent = new Agent();
 		Assert.Null(BLZombien_BT.InstantiateTree(BLZombien_BT.TreeType.Unknown, agent));
 		foreach (BLZombien_BT.TreeType type in new[] { BLZombien_BT.TreeType.Combat, BLZombien_BT.TreeType.Hero, BLZombien_BT.TreeType.Patrol })

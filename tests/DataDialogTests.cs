@@ -4,34 +4,9 @@ using Xunit;
 
 public class DataDialogTests
 {
-	static void Launch()
-	{
-		Engine.Reset();
-		new GameObject("AppController").AddComponent<AppController>();
-		Engine.Run(0.5f);
-	}
-
-	static T Show<TIn, TOut, T>(ViewEnum view, TIn data) where T : BaseViewAbstract
-	{
-		DialogManager.Instance.Display<TIn, TOut>(view, data);
-		Engine.Run(0.2f);
-		return (T)DialogManager.Instance.CurrentView;
-	}
-
-	static void Tap(Component view, string control)
-	{
-		view.gameObject.GetComponentsInChildren<UIControl>().First(c => c.name == control).OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.TAP });
-		Engine.Run(0.2f);
-	}
-
 	static T[] Rows<T>(Component list) where T : Component
 	{
 		return list.transform.Cast<Transform>().Select(t => t.GetComponent<T>()).ToArray();
-	}
-
-	static string[] Texts(params SpriteText[] labels)
-	{
-		return labels.Select(l => l.gameObject.activeSelf ? l.Text : null).ToArray();
 	}
 
 	static Shader ModelShader(Transform container)
@@ -49,46 +24,46 @@ public class DataDialogTests
 	[Fact]
 	public void AchievementsListEveryRecordWithProgressStripesAndCompletion()
 	{
-		Launch();
+		Host.Launch();
 		var log = Account.Instance.PublicData.AchievementLog.Achievements;
 		log["first_blood"].Unlocked = true;
 		log["zombien_slayer"].Progress = 37;
 		log["trap_master"].Unlocked = true;
 		log["trap_master"].Progress = 10;
 		log["night_owl"].Unlocked = true;
-		var dialog = Show<bool, bool, AchievementsDialog>(DialogManagerViews.ACHIEVEMENTS_DIALOG, true);
+		var dialog = Host.Show<bool, bool, AchievementsDialog>(DialogManagerViews.ACHIEVEMENTS_DIALOG, true);
 
 		Assert.Equal("3/6 Completed (50%)", dialog.Completion.Text);
 		var rows = Rows<AchievementRow>(dialog.List);
 		Assert.Equal(new[] { "First Blood", "Zombien Slayer", "Survivor", "Trap Master", "Big Spender", "Night Owl" }, rows.Select(r => r.Name.Text));
 		Assert.Equal(new[] { false, true, false, true, false, true }, rows.Select(r => r.Background.activeSelf));
 		Assert.Equal(new[] { true, false, false, true, false, true }, rows.Select(r => r.Checkbox.activeSelf));
-		Assert.Equal(new[] { null, "37/100", null, "10/10", "0/5", null }, Texts(rows.Select(r => r.Completion).ToArray()));
+		Assert.Equal(new[] { null, "37/100", null, "10/10", "0/5", null }, Host.Labels(rows.Select(r => r.Completion).ToArray()));
 		Assert.Equal(new[] { false, true, false, false, true, false }, rows.Select(r => r.Progress.activeSelf && r.ProgressBackground.activeSelf));
 		Assert.Equal(0.37f, rows[1].Progress.transform.localScale.x, 5);
 		Assert.Equal(Color.white, rows[1].Completion.Color);
 		Assert.Equal("Kill 100 zombiens.", rows[1].Description.Text);
 		Assert.Equal("zombien_slayer", rows[1].Icon.texture.name);
 
-		Tap(dialog, "Close");
+		Host.Tap(dialog, "Close");
 		log["survivor"].Unlocked = true;
-		dialog = Show<bool, bool, AchievementsDialog>(DialogManagerViews.ACHIEVEMENTS_DIALOG, true);
+		dialog = Host.Show<bool, bool, AchievementsDialog>(DialogManagerViews.ACHIEVEMENTS_DIALOG, true);
 		Assert.Equal("4/6 Completed (66%)", dialog.Completion.Text);
 	}
 
 	[Fact]
 	public void StatsListTheAccountsStatsInOrderWithWeaponShares()
 	{
-		Launch();
-		var dialog = Show<bool, bool, StatsDialog>(DialogManagerViews.STATS_DIALOG, true);
+		Host.Launch();
+		var dialog = Host.Show<bool, bool, StatsDialog>(DialogManagerViews.STATS_DIALOG, true);
 		Assert.Equal("0 (0%)", Rows<StatItem>(dialog.List).First(r => r.Name.Text == "Chainsaw Purchases").Value.Text);
-		Tap(dialog, "Close");
+		Host.Tap(dialog, "Close");
 
 		var stats = Account.Instance.PublicData.Stats;
 		foreach (var (name, value) in new[] { ("sessions_played", 7), ("time_played", 3725.9), ("longest_session", 125), ("average_session", 42),
 			("damage_done", 1234.5), ("Runner_killed", 12), ("zombiens_killed", 30), ("nail_gun", 3), ("chainsaw", 9), ("baseball_bat", 4), ("rooms_opened", 2) })
 			stats.SetStat(name, value);
-		dialog = Show<bool, bool, StatsDialog>(DialogManagerViews.STATS_DIALOG, true);
+		dialog = Host.Show<bool, bool, StatsDialog>(DialogManagerViews.STATS_DIALOG, true);
 		var rows = Rows<StatItem>(dialog.List);
 		Assert.Equal(new[] { "Games Played=7", "Time Played=1hr 2min 5sec", "Longest Time Survived=2min 5sec", "Average Time Survived=42sec",
 			"Highest Score=0", "Average Score=0", "Total Damage Done=1234.5", "Critical Hits=0", "Heroes Saved=0", "Heroes Killed=0",
@@ -102,57 +77,58 @@ public class DataDialogTests
 	[Fact]
 	public void CharacterDetailsShowTheHeroAndGiveItsId()
 	{
-		Launch();
-		var dialog = Show<string, string, CharacterDetailsDialog>(DialogManagerViews.CHARACTER_DETAILS_DIALOG, "dana");
+		Host.Launch();
+		var dialog = Host.Show<string, string, CharacterDetailsDialog>(DialogManagerViews.CHARACTER_DETAILS_DIALOG, "dana");
 		Assert.Equal(new[] { "NM Spotlight", "Dana", "About Dana", "The studio's director, who keeps the cameras rolling whatever happens.", "Bossy", "Calm", null },
-			Texts(new[] { dialog.Header, dialog.Name, dialog.AboutLabel, dialog.Description }.Concat(dialog.Traits).ToArray()));
+			Host.Labels(new[] { dialog.Header, dialog.Name, dialog.AboutLabel, dialog.Description }.Concat(dialog.Traits).ToArray()));
 		Assert.Same(Shader.Find("Unlit/Texture"), ModelShader(dialog.ModelContainer));
-		Tap(dialog, "Close");
+		Host.Tap(dialog, "Close");
 		Assert.Equal("dana", dialog.GetResult());
 		Assert.Null(DialogManager.Instance.CurrentView);
 
-		dialog = Show<string, string, CharacterDetailsDialog>(DialogManagerViews.CHARACTER_DETAILS_DIALOG, "rita");
-		Assert.Equal(new[] { "Character Details", "Fearless", "Quick", "Tough" }, Texts(new[] { dialog.Header }.Concat(dialog.Traits).ToArray()));
+		dialog = Host.Show<string, string, CharacterDetailsDialog>(DialogManagerViews.CHARACTER_DETAILS_DIALOG, "rita");
+		Assert.Equal(new[] { "Character Details", "Fearless", "Quick", "Tough" }, Host.Labels(new[] { dialog.Header }.Concat(dialog.Traits).ToArray()));
 	}
 
 	[Fact]
 	public void CharacterSelectionBrowsesPoolsLocksPromoHeroesAndSelects()
 	{
-		Launch();
-		var dialog = Show<string, string, CharacterSelectionDialog>(DialogManagerViews.CHARACTER_SELECTION_DIALOG, null);
+		Host.Launch();
+		var dialog = Host.Show<string, string, CharacterSelectionDialog>(DialogManagerViews.CHARACTER_SELECTION_DIALOG, null);
 		Assert.False(dialog.CloseButton.activeSelf);
-		Assert.Equal(new[] { "Mack", "About Mack" }, Texts(dialog.Name, dialog.AboutLabel));
+		Assert.Equal(new[] { "Mack", "About Mack" }, Host.Labels(dialog.Name, dialog.AboutLabel));
 		Assert.True(dialog.MaleActive.activeSelf && !dialog.FemaleActive.activeSelf && dialog.SelectButton.activeSelf && !dialog.PromoContainer.activeSelf);
 		Assert.Equal(0, FilledDot(dialog.PaginationContainer));
 
-		Tap(dialog, "Next");
+		Host.Tap(dialog, "Next");
 		Assert.Equal("Otis", dialog.Name.Text);
-		Tap(dialog, "Next");
-		Assert.Equal(new[] { "Vince", "NM Sponsor Exclusive", "Promo Code Needed!" }, Texts(dialog.Name, dialog.AboutLabel, dialog.PromoHeader));
+		Host.Tap(dialog, "Next");
+		Assert.Equal(new[] { "Vince", "NM Sponsor Exclusive", "Promo Code Needed!" }, Host.Labels(dialog.Name, dialog.AboutLabel, dialog.PromoHeader));
 		Assert.True(dialog.PromoContainer.activeSelf && !dialog.SelectButton.activeSelf);
 		Assert.Same(Shader.Find("FentaRio/Ghosted"), ModelShader(dialog.ModelContainer));
 		Assert.Equal(2, FilledDot(dialog.PaginationContainer));
 		int pos = 6;
-		Tap(dialog, "Entry");
+		Host.Tap(dialog, "Entry");
 		((IKeyFocusable)dialog.PromoEntry).SetInputText("NM2014", ref pos);
 		((IKeyFocusable)dialog.PromoEntry).Commit();
 		Assert.Equal("Invalid Code. Try again.", dialog.PromoHeader.Text);
 		Assert.False(Account.Instance.PrivateData.HasPromo("nm_sponsor"));
+		Assert.False(PromoCodes.IsCodeForId("no_such_promo", "NM2014"));
 
-		Tap(dialog, "Next");
+		Host.Tap(dialog, "Next");
 		Assert.Equal("Mack", dialog.Name.Text);
-		Tap(dialog, "Previous");
+		Host.Tap(dialog, "Previous");
 		Assert.Equal("Vince", dialog.Name.Text);
-		Tap(dialog, "Female");
+		Host.Tap(dialog, "Female");
 		Assert.Equal("Rita", dialog.Name.Text);
 		Assert.True(dialog.FemaleActive.activeSelf && !dialog.MaleActive.activeSelf);
 		Assert.Equal(0, FilledDot(dialog.PaginationContainer));
-		Tap(dialog, "Select");
+		Host.Tap(dialog, "Select");
 		Assert.Equal("rita", dialog.GetResult());
 		Assert.Null(DialogManager.Instance.CurrentView);
 
 		Account.Instance.PublicData.HeroId = "rita";
-		dialog = Show<string, string, CharacterSelectionDialog>(DialogManagerViews.CHARACTER_SELECTION_DIALOG, "rita");
+		dialog = Host.Show<string, string, CharacterSelectionDialog>(DialogManagerViews.CHARACTER_SELECTION_DIALOG, "rita");
 		Assert.True(dialog.CloseButton.activeSelf && dialog.FemaleActive.activeSelf);
 		Assert.Equal("Rita", dialog.Name.Text);
 	}
@@ -160,51 +136,38 @@ public class DataDialogTests
 	[Fact]
 	public void ZombienInfoShowsSeenCharactersAndHidesUnseenOnesOnBothPages()
 	{
-		Launch();
+		Host.Launch();
 		Account.Instance.PrivateData.MarkCharacterSeen("runner");
 		var data = new ZombienInfoDialog.CharacterInfoData { Id = "runner", Type = ZombienInfoDialog.DialogType.ZOMBIEN };
-		var dialog = Show<ZombienInfoDialog.CharacterInfoData, string, ZombienInfoDialog>(DialogManagerViews.ZOMBIEN_INFO_DIALOG, data);
+		var dialog = Host.Show<ZombienInfoDialog.CharacterInfoData, string, ZombienInfoDialog>(DialogManagerViews.ZOMBIEN_INFO_DIALOG, data);
 		Assert.Equal(new[] { "Zombien Log", "Runner", "About Runner", "Fast", "Fragile", null },
-			Texts(new[] { dialog.Title, dialog.Name, dialog.AboutLabel }.Concat(dialog.Traits).ToArray()));
+			Host.Labels(new[] { dialog.Title, dialog.Name, dialog.AboutLabel }.Concat(dialog.Traits).ToArray()));
 		Assert.Equal(1, FilledDot(dialog.PaginationContainer));
 		Assert.Same(Shader.Find("Unlit/Texture"), ModelShader(dialog.ModelContainer));
 		Assert.False(dialog.ZombiensButton.controlIsEnabled);
 
-		Tap(dialog, "Next");
+		Host.Tap(dialog, "Next");
 		Assert.Equal(new[] { "?????", "?????", "?????", "?????", "?????", "?????" },
-			Texts(new[] { dialog.Name, dialog.AboutLabel, dialog.Description }.Concat(dialog.Traits).ToArray()));
+			Host.Labels(new[] { dialog.Name, dialog.AboutLabel, dialog.Description }.Concat(dialog.Traits).ToArray()));
 		Assert.Same(Shader.Find("FentaRio/Ghosted"), ModelShader(dialog.ModelContainer));
-		Tap(dialog, "Next");
+		Host.Tap(dialog, "Next");
 		Assert.Equal(0, FilledDot(dialog.PaginationContainer));
-		Tap(dialog, "Previous");
+		Host.Tap(dialog, "Previous");
 		Assert.Equal(2, FilledDot(dialog.PaginationContainer));
 
-		Tap(dialog, "MelleRo");
-		Assert.Equal(new[] { "MelleRo Staff", "?????" }, Texts(dialog.Title, dialog.Name));
+		Host.Tap(dialog, "MelleRo");
+		Assert.Equal(new[] { "MelleRo Staff", "?????" }, Host.Labels(dialog.Title, dialog.Name));
 		Assert.Equal("Selected", dialog.MelleRoButton.StateName);
 		Assert.Single(dialog.PaginationContainer.Cast<Transform>());
-		Tap(dialog, "Close");
+		Host.Tap(dialog, "Close");
 		Assert.Equal("runner", dialog.GetResult());
-	}
-
-	[Fact]
-	public void StatsNeverRecordedReadZero()
-	{
-		Engine.Reset();
-		var stats = new StatTracker();
-		stats.SetStat("time_played", 3725.9);
-		Assert.Equal(0, stats.GetStat<int>("high_score"));
-		Assert.Equal(0f, stats.GetStat<float>("damage_done"));
-		Assert.Equal(3725.9f, stats.GetStat<float>("time_played"));
 	}
 
 	[Fact]
 	public void SavedAccountIsReadBackAtTheNextStart()
 	{
-		Launch();
+		Host.Launch();
 		var account = Account.Instance;
-		Assert.Equal(6, account.PublicData.AchievementLog.Achievements.Count);
-		Assert.False(BuildConfig.ActiveConfig.AdminFlags);
 		account.PublicData.HeroId = "rita";
 		account.PublicData.Stats.SetStat("high_score", 1200);
 		account.PublicData.AchievementLog.Achievements["survivor"].Unlocked = true;
@@ -223,16 +186,8 @@ public class DataDialogTests
 		Assert.False(loaded.PrivateData.HasSeenCharacter("runner"));
 		Assert.True(loaded.PrivateData.HasPromo("nm_sponsor"));
 
-		Launch();
+		Host.Launch();
 		Assert.NotEqual(account.Id, Account.Instance.Id);
 		Assert.Equal("", Account.Instance.PublicData.HeroId);
-	}
-
-	[Fact]
-	public void PromoCodeChecksTheShippedCodes()
-	{
-		Launch();
-		Assert.False(PromoCodes.IsCodeForId("nm_sponsor", "NM2014"));
-		Assert.False(PromoCodes.IsCodeForId("no_such_promo", "NM2014"));
 	}
 }

@@ -1,57 +1,33 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class DialogSystemTests
 {
-	static T Show<TIn, T>(ViewEnum view, TIn data) where T : BaseViewAbstract
-	{
-		DialogManager.Instance.Display<TIn, bool>(view, data);
-		Engine.Run(0.2f);
-		return (T)DialogManager.Instance.CurrentView;
-	}
-
-	static void Tap(UIControl control)
-	{
-		control.OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.TAP });
-		Engine.Run(0.2f);
-	}
-
-	static void Tap(Component view, string control)
-	{
-		Tap(view.gameObject.GetComponentsInChildren<UIControl>().First(c => c.name == control));
-	}
-
-	static string LastSound()
-	{
-		return Object.FindObjectOfType<AudioSource>().Played.Last().name;
-	}
-
 	[Fact]
 	public void StackHidesTheDialogBelowHandsResultsOnAndBlockerClosesTopOnlyWhenAsked()
 	{
 		Engine.Reset();
 		var manager = DialogManager.Instance;
 		Assert.Equal("Dialog Manager(Clone)", manager.name);
-		var prompt = Show<string, PromptDialog>(DialogManagerViews.PROMPT_DIALOG, "Quit?");
+		var prompt = Host.Show<string, bool, PromptDialog>(DialogManagerViews.PROMPT_DIALOG, "Quit?");
 		Assert.Same(manager.transform, prompt.transform.parent);
 		Assert.True(manager.ClickBlocker.gameObject.activeSelf);
 
 		object result = null;
 		prompt.PushView<bool, bool>(DialogManagerViews.CONFLICT_DIALOG, true, r => result = r);
 		Engine.Run(0.2f);
-		var conflict = (ConflictDialog)manager.CurrentView;
+		var conflict = Host.CurrentView<ConflictDialog>();
 		Assert.False(prompt.gameObject.activeSelf);
-		Tap(conflict, "Switch");
+		Host.Tap(conflict, "Switch");
 		Assert.Equal(true, result);
 		Assert.False(conflict);
 		Assert.Same(prompt, manager.CurrentView);
 		Assert.True(prompt.gameObject.activeSelf);
 
-		Tap(manager.ClickBlocker);
+		Host.Tap(manager.ClickBlocker);
 		Assert.Same(prompt, manager.CurrentView);
 		manager.ClickAnywhereToClose(true);
-		Tap(manager.ClickBlocker);
+		Host.Tap(manager.ClickBlocker);
 		Assert.Null(manager.CurrentView);
 		Assert.False(prompt);
 		Assert.False(manager.ClickBlocker.gameObject.activeSelf);
@@ -64,19 +40,19 @@ public class DialogSystemTests
 		var level = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Prefabs/Dialog Manager"));
 		Assert.Same(level.GetComponent<DialogManager>(), DialogManager.Instance);
 		var data = new MessageDialog.MessageData { Pause = true, Title = "Wave 3", Message = "They are coming", ButtonText = "Fight" };
-		var message = Show<MessageDialog.MessageData, MessageDialog>(DialogManagerViews.MESSAGE_DIALOG, data);
-		Assert.Equal(new[] { "Wave 3", "They are coming", "Fight" }, new[] { message.Title.Text, message.Description.Text, message.ButtonText.Text });
+		var message = Host.Show<MessageDialog.MessageData, bool, MessageDialog>(DialogManagerViews.MESSAGE_DIALOG, data);
+		Assert.Equal(new[] { "Wave 3", "They are coming", "Fight" }, Host.Labels(message.Title, message.Description, message.ButtonText));
 		float time = Time.time;
 		Engine.Run(1);
 		Assert.Equal(time, Time.time);
-		Tap(message, "Button");
+		Host.Tap(message, "Button");
 		Assert.Null(DialogManager.Instance.CurrentView);
-		Assert.Equal("General_Menu_Button_Positive", LastSound());
+		Assert.Equal("General_Menu_Button_Positive", Host.LastSound());
 		Engine.Run(1);
 		Assert.True(Time.time > time + 0.9f);
 
 		data.Pause = false;
-		Show<MessageDialog.MessageData, MessageDialog>(DialogManagerViews.MESSAGE_DIALOG, data);
+		Host.Show<MessageDialog.MessageData, bool, MessageDialog>(DialogManagerViews.MESSAGE_DIALOG, data);
 		time = Time.time;
 		Engine.Run(1);
 		Assert.True(Time.time > time + 0.9f);
@@ -88,9 +64,9 @@ public class DialogSystemTests
 		Engine.Reset();
 		foreach (var (button, answer) in new[] { ("Okay", true), ("Cancel", false) })
 		{
-			var prompt = Show<string, PromptDialog>(DialogManagerViews.PROMPT_DIALOG, "Try the purchase again?");
+			var prompt = Host.Show<string, bool, PromptDialog>(DialogManagerViews.PROMPT_DIALOG, "Try the purchase again?");
 			Assert.Equal("Try the purchase again?", prompt.Message.Text);
-			Tap(prompt, button);
+			Host.Tap(prompt, button);
 			Assert.Equal(answer, prompt.GetResult());
 			Assert.Null(DialogManager.Instance.CurrentView);
 		}
@@ -102,8 +78,8 @@ public class DialogSystemTests
 		Engine.Reset();
 		foreach (var (button, answer) in new[] { ("Switch", true), ("Cancel", false) })
 		{
-			var conflict = Show<bool, ConflictDialog>(DialogManagerViews.CONFLICT_DIALOG, true);
-			Tap(conflict, button);
+			var conflict = Host.Show<bool, bool, ConflictDialog>(DialogManagerViews.CONFLICT_DIALOG, true);
+			Host.Tap(conflict, button);
 			Assert.Equal(answer, conflict.GetResult());
 			Assert.False(conflict);
 		}
@@ -116,12 +92,10 @@ public class DialogSystemTests
 		foreach (var (button, answer, sound) in new[] {
 			("Resume", PauseDialog.Response.RESUME, "Positive"), ("Retry", PauseDialog.Response.RESTART, "Positive"), ("Quit", PauseDialog.Response.QUIT, "Negative") })
 		{
-			DialogManager.Instance.Display<bool, PauseDialog.Response>(DialogManagerViews.PAUSE_DIALOG, true);
-			Engine.Run(0.2f);
-			var pause = (PauseDialog)DialogManager.Instance.CurrentView;
-			Tap(pause, button);
+			var pause = Host.Show<bool, PauseDialog.Response, PauseDialog>(DialogManagerViews.PAUSE_DIALOG, true);
+			Host.Tap(pause, button);
 			Assert.Equal(answer, pause.GetResult());
-			Assert.Equal("General_Menu_Button_" + sound, LastSound());
+			Assert.Equal("General_Menu_Button_" + sound, Host.LastSound());
 			Assert.Null(DialogManager.Instance.CurrentView);
 		}
 	}

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Threading;
 using Apex;
@@ -48,13 +47,11 @@ public class EngineUtilityTests
 
 		Assert.Same(crate.GetComponent<Door>(), crate.GetInterface<IGameObjectComponent>());
 		Assert.Single(crate.GetInterfaces<IGameObjectComponent>());
-		var errors = new StringWriter();
-		var console = System.Console.Error;
-		System.Console.SetError(errors);
-		Assert.Null(crate.GetInterface<Door>());
-		Assert.Empty(crate.GetInterfaces<Door>());
-		System.Console.SetError(console);
-		Assert.Contains("EngineUtilityTests+Door: is not an actual interface!", errors.ToString());
+		Assert.Contains("EngineUtilityTests+Door: is not an actual interface!", Host.ConsoleOutput(() =>
+		{
+			Assert.Null(crate.GetInterface<Door>());
+			Assert.Empty(crate.GetInterfaces<Door>());
+		}));
 
 		clone.DestroyTreeImmediate();
 		Assert.False(clone);

@@ -19,10 +19,7 @@ public class HudTests
 
 	static void Near(Vector3 expected, Vector3 actual) => Assert.True(Vector3.Distance(expected, actual) < 1e-3);
 
-	static float R(float f) => (float)Math.Round(f, 3);
-
-	static void Tap(UIControl control, POINTER_INFO.INPUT_EVENT evt = POINTER_INFO.INPUT_EVENT.TAP, float drag = 0) =>
-		control.OnInput(new POINTER_INFO { evt = evt, inputDelta = new Vector3(drag, 0, 0) });
+	static float Round(float f) => (float)Math.Round(f, 3);
 
 	static void Camera()
 	{
@@ -33,9 +30,10 @@ public class HudTests
 
 	// What a level holds: the main camera and the HUD (its camera, the party panel top right with its
 	// Select All button, the selected hero view); then mack (the player's hero) and dana join the party.
-	static (HUD, HeroBase, HeroBase) Level()
+	static (HUD, HeroBase, HeroBase) Level(GameController.GameMode mode = GameController.GameMode.SURVIVAL)
 	{
 		Engine.Reset();
+		GameController.SetGameMode(mode);
 		Camera();
 		var hud = Make<HUD>("HUD");
 		hud.UICamera = Make<Camera>("UI Camera", hud);
@@ -92,8 +90,7 @@ public class HudTests
 	[Fact]
 	public void PartyPanelSlidesInRowsInTurnShowsAlertsSelectionAndTutorialSteps()
 	{
-		GameController.SetGameMode(GameController.GameMode.TUTORIAL);
-		var (hud, mack, dana) = Level();
+		var (hud, mack, dana) = Level(GameController.GameMode.TUTORIAL);
 		HeroManager.Instance.AddToParty(mack);
 		Assert.Equal(new[] { 270f }, Rows(hud).Select(r => r.transform.localPosition.x));
 
@@ -123,11 +120,11 @@ public class HudTests
 		InputHandler.Instance.SelectHero(Constants.Heroes.STAFF, false);
 		Assert.Equal(new[] { false, true }, selected());
 		var selectAll = hud.PartyPanel.gameObject.GetComponentInChildren<UIButton>();
-		Tap(selectAll);
+		Host.Touch(selectAll);
 		Engine.Step(0.1f);
 		Assert.Equal(new[] { true, true }, selected());
 		Hurt(dana, 100);
-		Tap(selectAll);
+		Host.Touch(selectAll);
 		Engine.Run(10);
 		Assert.Equal(new[] { true, false }, selected());
 		Assert.Empty(TutorialRig.Instance.gameObject.GetComponentsInChildren<SpriteText>());
@@ -142,7 +139,7 @@ public class HudTests
 		Assert.Equal(Color.green.ToString(), row.Name.Color.ToString());
 		Assert.Equal(Color.white.ToString(), danaRow.Name.Color.ToString());
 		Assert.Equal("mack", row.Head.StateName);
-		Func<string> bars = () => R(row.Health.Value) + " " + R(row.Weapon.Value) + " " + (row.Health.Color.ToString() == Color.red.ToString() ? "red" : "green");
+		Func<string> bars = () => Round(row.Health.Value) + " " + Round(row.Weapon.Value) + " " + (row.Health.Color.ToString() == Color.red.ToString() ? "red" : "green");
 
 		var gun = Gun(mack, 60);
 		Hurt(mack, 75);
@@ -158,28 +155,28 @@ public class HudTests
 		Engine.Run(0.3f);
 		Assert.Equal("0.5 1 green", bars());
 
-		Tap(row.Button);
+		Host.Touch(row.Button);
 		Assert.Same(mack, InputHandler.Instance.SelectedHero);
 		Assert.True(row.Selected.activeSelf);
 		Near(new Vector3(542, 424, 100), UnityEngine.Camera.main.WorldToScreenPoint(mack.transform.position));
-		Tap(row.Button);
+		Host.Touch(row.Button);
 		Near(new Vector3(512, 384, 100), UnityEngine.Camera.main.WorldToScreenPoint(mack.transform.position));
 
-		Tap(row.Button, POINTER_INFO.INPUT_EVENT.PRESS);
-		Tap(row.Button, POINTER_INFO.INPUT_EVENT.DRAG, 6);
-		Tap(row.Button, POINTER_INFO.INPUT_EVENT.DRAG, 5);
+		Host.Touch(row.Button, POINTER_INFO.INPUT_EVENT.PRESS);
+		Host.Touch(row.Button, POINTER_INFO.INPUT_EVENT.DRAG, 6);
+		Host.Touch(row.Button, POINTER_INFO.INPUT_EVENT.DRAG, 5);
 		Engine.Run(0.6f);
 		Assert.Null(DialogManager.Instance.CurrentView);
 		DataCache.Store(Json.GetObjectFromJson<Hero[]>(Resources.Load<TextAsset>("Data/Heroes").text));
-		Tap(row.Button, POINTER_INFO.INPUT_EVENT.PRESS);
+		Host.Touch(row.Button, POINTER_INFO.INPUT_EVENT.PRESS);
 		Engine.Run(0.6f);
-		Assert.Equal("mack", ((CharacterDetailsDialog)DialogManager.Instance.CurrentView).GetResult());
+		Assert.Equal("mack", Host.CurrentView<CharacterDetailsDialog>().GetResult());
 
 		Hurt(dana, 150);
 		Assert.True(danaRow.Dead.activeSelf);
 		Assert.Equal(Color.red.ToString(), danaRow.Name.Color.ToString());
 		Assert.Equal(new[] { 0f, 0f }, new[] { danaRow.Health.Value, danaRow.Weapon.Value });
-		Tap(danaRow.Button);
+		Host.Touch(danaRow.Button);
 		Assert.Same(mack, InputHandler.Instance.SelectedHero);
 	}
 
@@ -192,7 +189,7 @@ public class HudTests
 		stats.EarnXp(50);
 		Hurt(mack, 40);
 		var gun = Gun(mack, 80);
-		Func<string> shown = () => ui.Level.Text + " " + R(ui.XPBar.renderer.material.GetFloat("_Cutoff")) + " " + R(ui.Health.Value) + " " + R(ui.Weapon.Value);
+		Func<string> shown = () => ui.Level.Text + " " + Round(ui.XPBar.renderer.material.GetFloat("_Cutoff")) + " " + Round(ui.Health.Value) + " " + Round(ui.Weapon.Value);
 
 		InputHandler.Instance.SelectHero(Constants.Heroes.PLAYER, false);
 		Assert.Equal("1 0.5 0.6 0.8", shown());
@@ -240,9 +237,9 @@ public class HudTests
 		waves.DefeatWave();
 		Assert.True(status.WaveComplete.activeSelf);
 		Assert.Equal(4, status.WaveComplete.transform.localScale.x);
-		Assert.Equal("Wave_Complete_Effect", Object.FindObjectOfType<AudioSource>().Played.Last().name);
+		Assert.Equal("Wave_Complete_Effect", Host.LastSound());
 		Engine.Run(3.3f);
-		Assert.Equal(2, R(status.WaveComplete.transform.localScale.x));
+		Assert.Equal(2, Round(status.WaveComplete.transform.localScale.x));
 		Assert.False(status.WaveComplete.activeSelf);
 	}
 
@@ -294,7 +291,7 @@ public class HudTests
 		Assert.Equal(new[] { 3f, 0f }, new[] { crit.transform.localScale.x, crit.Color.a });
 		Engine.Run(0.6f);
 		Assert.False(hit);
-		Assert.Equal(1, R(crit.transform.localScale.x));
+		Assert.Equal(1, Round(crit.transform.localScale.x));
 		Assert.True(crit.transform.localPosition.y > 0);
 		Engine.Run(0.7f);
 		Assert.False(crit);

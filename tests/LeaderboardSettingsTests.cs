@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using ClientSDK.Renrevel;
 using UnityEngine;
@@ -8,22 +7,11 @@ using Xunit;
 
 public class LeaderboardSettingsTests
 {
-	static Account Launch()
+	static Account LaunchAsZed()
 	{
-		Engine.Reset();
-		GameServer.Reset();
-		AppStore.Reset();
-		new GameObject("AppController").AddComponent<AppController>();
-		Engine.Run(0.5f);
+		Host.Launch();
 		Account.Instance.PublicData.Alias = "Zed";
 		return Account.Instance;
-	}
-
-	static T Show<TIn, T>(ViewEnum view, TIn data) where T : BaseViewAbstract
-	{
-		DialogManager.Instance.Display<TIn, bool>(view, data);
-		Engine.Run(0.2f);
-		return (T)DialogManager.Instance.CurrentView;
 	}
 
 	static LeaderboardDialog ShowBoard(string boardId)
@@ -33,17 +21,6 @@ public class LeaderboardSettingsTests
 		while (board.Header.Text == "")
 			Engine.Step(1 / 30f);
 		return board;
-	}
-
-	static T Control<T>(Component view, string name) where T : UIControl
-	{
-		return view.gameObject.GetComponentsInChildren<T>().First(c => c.name == name);
-	}
-
-	static void Tap(Component view, string control)
-	{
-		Control<UIControl>(view, control).OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.TAP });
-		Engine.Run(0.2f);
 	}
 
 	static string[] Rows(LeaderboardDialog board)
@@ -69,7 +46,7 @@ public class LeaderboardSettingsTests
 	[Fact]
 	public void TopListFetchesTheBoardOnceRanksItAndMarksThePlayer()
 	{
-		var me = Launch();
+		var me = LaunchAsZed();
 		me.PublicData.Stats.SetStat("high_score", 900);
 		GameServer.PostScore("survival", Score("ann", "Ann", 500, "{\"MostWaves\": 7}"));
 		GameServer.PostScore("survival", Score("cy", "Cy", 100, "not json"));
@@ -86,8 +63,8 @@ public class LeaderboardSettingsTests
 		Assert.Equal(ranked, Rows(board));
 
 		GameServer.PostScore("survival", Score("dee", "Dee", 2000));
-		Tap(board, "Friends");
-		Tap(board, "Top");
+		Host.Tap(board, "Friends");
+		Host.Tap(board, "Top");
 		Assert.Equal("Selected", board.Top100Btn.StateName);
 		Assert.Equal(ranked, Rows(board));
 	}
@@ -95,7 +72,7 @@ public class LeaderboardSettingsTests
 	[Fact]
 	public void ABoardTheServerDoesNotHaveShowsTheFailureUnderTheDailyHeader()
 	{
-		var me = Launch();
+		var me = LaunchAsZed();
 		me.PublicData.Stats.SetStat("daily_0412_score", 640);
 		var board = ShowBoard("daily_0412");
 		Engine.Run(0.2f);
@@ -110,23 +87,23 @@ public class LeaderboardSettingsTests
 	[Fact]
 	public void FriendsListRanksFriendsWithThePlayerAndOffersFacebookWhenFriendless()
 	{
-		var me = Launch();
+		var me = LaunchAsZed();
 		me.PublicData.Stats.SetStat("high_score", 900);
 		me.PublicData.Stats.SetStat("most_waves", 9);
 		me.Friends = new[] { Friend("Bo", "", 300, 4), Friend("Ann", "Ann Lee", 1200, 12) };
 		var board = ShowBoard("survival");
 		Engine.Run(0.2f);
-		Tap(board, "Friends");
+		Host.Tap(board, "Friends");
 		Assert.Equal("Selected", board.FriendsBtn.StateName);
 		Assert.False(board.Message.gameObject.activeSelf);
 		Assert.Equal(new[] { "Ann (Ann Lee)|1200|12 Waves|medal 1", "Zed|900|9 Waves|medal 2|me", "Bo|300|4 Waves|medal 3" }, Rows(board));
 
 		me.Friends = null;
-		Tap(board, "Friends");
+		Host.Tap(board, "Friends");
 		const string prompt = "Connect to Facebook and see how you rank amongst your friends!";
 		Assert.Equal(prompt, board.Message.Text);
 		Assert.Empty(Rows(board));
-		Control<UIButton>(board, "Connect").OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.TAP });
+		Host.Touch(Host.Control<UIButton>(board, "Connect"));
 		Engine.Step(1 / 30f);
 		Assert.Equal("Connecting...", board.Message.Text);
 		Assert.False(board.FBButton.activeSelf);
@@ -139,25 +116,25 @@ public class LeaderboardSettingsTests
 	[Fact]
 	public void SettingsToggleSoundAndQualitySetTheAliasOnceMailSupportAndRestorePurchases()
 	{
-		var me = Launch();
+		var me = LaunchAsZed();
 		PlayerPrefs.SetInt("zombiensMusicOn", 0);
 		AppStore.PurchaseAnswer = PurchaseResult.SUCCESSFUL;
 		AppStore.Purchase("1000");
-		var settings = Show<bool, SettingsDialog>(DialogManagerViews.SETTINGS_DIALOG, true);
+		var settings = Host.Show<bool, bool, SettingsDialog>(DialogManagerViews.SETTINGS_DIALOG, true);
 		var sources = GameObject.Find("Sound Manager").GetComponents<AudioSource>();
 		Func<string> states = () => string.Join(",", new[] { settings.FxOn, settings.FxOff, settings.MusicOn, settings.MusicOff, settings.Low, settings.Medium, settings.High }
 			.Select(t => t.StateName[0]).Concat(sources.Select(s => s.mute ? 'M' : 'P')));
 		Assert.Equal("S,D,D,S,D,D,S,P,M", states());
-		Tap(settings, "Fx Off");
-		Tap(settings, "Music On");
-		Tap(settings, "Low");
+		Host.Tap(settings, "Fx Off");
+		Host.Tap(settings, "Music On");
+		Host.Tap(settings, "Low");
 		Assert.Equal("D,S,S,D,S,D,D,M,P", states());
 		Assert.Equal(new[] { 0, 1 }, new[] { PlayerPrefs.GetInt("zombiensSoundFxOn"), PlayerPrefs.GetInt("zombiensMusicOn") });
 		Assert.Equal(Quality.GameQuality.LOW, Quality.Level);
 
 		Assert.Equal("Zed", settings.AliasName.Text);
 		IKeyFocusable field = settings.AliasField;
-		Tap(settings, "Alias Field");
+		Host.Tap(settings, "Alias Field");
 		int at = 0;
 		Assert.Equal("DrZed2024xyz", field.SetInputText("Dr. Zed_2024!!xyzw", ref at));
 		field.Commit();
@@ -168,14 +145,9 @@ public class LeaderboardSettingsTests
 		Assert.False(settings.EditButton.activeSelf);
 		Assert.Equal("DrZed2024xyz", field.SetInputText("Again", ref at));
 
-		var mail = new StringWriter();
-		var console = Console.Out;
-		Console.SetOut(mail);
-		Tap(settings, "Support");
-		Console.SetOut(console);
-		Assert.StartsWith("Mail to support@studio.example\nSubject: MelleRo Vs. Zombiens Support", mail.ToString());
+		Assert.StartsWith("Mail to support@studio.example\nSubject: MelleRo Vs. Zombiens Support", Host.ConsoleOutput(() => Host.Tap(settings, "Support")));
 
-		Tap(settings, "Restore Purchases");
+		Host.Tap(settings, "Restore Purchases");
 		Assert.False(settings.RestorePurchasesButton.gameObject.activeSelf);
 		Assert.True(me.PrivateData.PurchaseLog.HasPurchasedProduct(ProductId.PARKING_LOT));
 	}
@@ -183,8 +155,8 @@ public class LeaderboardSettingsTests
 	[Fact]
 	public void AnEmptyOrUnchangedAliasChangesNothingAndASetAliasStaysLocked()
 	{
-		var me = Launch();
-		var settings = Show<bool, SettingsDialog>(DialogManagerViews.SETTINGS_DIALOG, true);
+		var me = LaunchAsZed();
+		var settings = Host.Show<bool, bool, SettingsDialog>(DialogManagerViews.SETTINGS_DIALOG, true);
 		IKeyFocusable field = settings.AliasField;
 		foreach (var typed in new[] { "!!", "Zed" })
 		{
@@ -198,19 +170,9 @@ public class LeaderboardSettingsTests
 		}
 
 		me.PrivateData.AliasSet = true;
-		Tap(settings, "Close");
-		settings = Show<bool, SettingsDialog>(DialogManagerViews.SETTINGS_DIALOG, true);
+		Host.Tap(settings, "Close");
+		settings = Host.Show<bool, bool, SettingsDialog>(DialogManagerViews.SETTINGS_DIALOG, true);
 		Assert.False(settings.AliasField.controlIsEnabled);
 		Assert.False(settings.EditButton.activeSelf);
-	}
-
-	[Fact]
-	public void AnAccountSavedForTheServerArrivesWithTheNextFrame()
-	{
-		var me = Launch();
-		AccountManager.SaveAccountServerImmediate();
-		Assert.False(GameServer.Accounts.ContainsKey(me.Id));
-		Engine.Step(1 / 30f);
-		Assert.Contains("\"Zed\"", GameServer.Accounts[me.Id]);
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ClientSDK.Utils;
+using UnityEngine;
 using Xunit;
 
 public class LoggerTests
@@ -8,6 +9,7 @@ public class LoggerTests
 	[Fact]
 	public void LoggerReachesAssignedHandlersAndDisableSilencesLogOnly()
 	{
+		Engine.Reset();
 		var lines = new List<string>();
 		Logger.AssignLogger(m => lines.Add("log:" + m), m => lines.Add("warn:" + m), m => lines.Add("error:" + m), e => lines.Add("ex:" + e.Message));
 		Logger.Log(1);

@@ -1,25 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class SurvivalGameOverTests
 {
-	/// <summary>The Launch scene with its AppController, run until the main menu is up.</summary>
-	static AppController Launch()
-	{
-		Engine.Reset();
-		GameServer.Reset();
-		AppStore.Reset();
-		Application.LoadLevelAsync("Launch");
-		Engine.Step(1 / 30f);
-		var app = new GameObject("AppController").AddComponent<AppController>();
-		Levels(0.5f);
-		return app;
-	}
-
 	/// <summary>Runs frames; gives the levels loaded one after another, starting with the current one.</summary>
 	static List<string> Levels(float seconds)
 	{
@@ -40,33 +26,22 @@ public class SurvivalGameOverTests
 		new GameObject("GameController").AddComponent<GameController>();
 	}
 
-	static T Show<TIn, T>(ViewEnum view, TIn data) where T : BaseViewAbstract
-	{
-		DialogManager.Instance.Display<TIn, bool>(view, data);
-		Engine.Run(0.2f);
-		return (T)DialogManager.Instance.CurrentView;
-	}
-
 	static SurvivalSelectionDialog ShowSelection()
 	{
-		return Show<bool, SurvivalSelectionDialog>(DialogManagerViews.SURVIVAL_SELECTION_DIALOG, true);
+		return Host.Show<bool, bool, SurvivalSelectionDialog>(DialogManagerViews.SURVIVAL_SELECTION_DIALOG, true);
 	}
 
-	static List<string> Tap(Component view, string control)
+	/// <summary>Taps the control; gives the levels loaded while the tap's frames run.</summary>
+	static List<string> LevelsAfterTap(Component view, string control)
 	{
-		view.gameObject.GetComponentsInChildren<UIControl>().First(c => c.name == control).OnInput(new POINTER_INFO { evt = POINTER_INFO.INPUT_EVENT.TAP });
+		Host.Touch(Host.Control<UIControl>(view, control));
 		return Levels(0.5f);
-	}
-
-	static T Top<T>() where T : BaseViewAbstract
-	{
-		return (T)DialogManager.Instance.CurrentView;
 	}
 
 	[Fact]
 	public void LoadSceneShowsAHintPassesTheTransitionLevelSyncsWhenAskedAndClearsItself()
 	{
-		Launch();
+		Host.Launch();
 		Time.timeScale = 0.5f;
 		SceneTransition.LoadScene(Scenes.studio, false, true);
 		SceneTransition.LoadScene(Scenes.bungalow);
@@ -97,25 +72,26 @@ public class SurvivalGameOverTests
 	[Fact]
 	public void TheStartBootsDataAccountAndSettingsAndLoadsTheMainMenu()
 	{
-		var app = Launch();
+		Host.Launch();
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.Equal(Scenes.Launch, SceneTransition.LastScene);
-		Assert.True(app);
+		Assert.True(GameObject.Find("AppController"));
 		Assert.Equal("1000", Product.GetProduct(ProductId.PARKING_LOT).StoreId);
 		Assert.Equal(6, Account.Instance.PublicData.AchievementLog.Achievements.Count);
 		Assert.Equal("1.0.0", AppController.BuildSettings.BuildVersion);
+		Assert.False(BuildConfig.ActiveConfig.AdminFlags);
 		Assert.Null(GameObject.Find("Scene Transition"));
 	}
 
 	[Fact]
 	public void StudioWithNoHeroOpensCharacterSelectionThenSavesTheChoiceAndStartsTheTutorial()
 	{
-		Launch();
+		Host.Launch();
 		var dialog = ShowSelection();
-		Tap(dialog, "Studio");
-		var selection = Top<CharacterSelectionDialog>();
+		Host.Tap(dialog, "Studio");
+		var selection = Host.CurrentView<CharacterSelectionDialog>();
 		Assert.False(dialog.gameObject.activeSelf);
-		Assert.Equal(new[] { "MainMenu", "Transition", "studio" }, Tap(selection, "Select"));
+		Assert.Equal(new[] { "MainMenu", "Transition", "studio" }, LevelsAfterTap(selection, "Select"));
 		Assert.Equal(GameController.GameMode.TUTORIAL, GameController.Mode);
 		Assert.False(dialog);
 		AccountManager.LoadLocal();
@@ -125,11 +101,12 @@ public class SurvivalGameOverTests
 	[Fact]
 	public void WithAHeroStudioLoadsAtOnceInSurvivalOnceTheTutorialIsSeen()
 	{
-		Launch();
+		Host.Launch();
 		Account.Instance.PublicData.HeroId = "rita";
 		PlayerPrefs.SetInt("HasSeenTutorial", 1);
+		GameController.SetGameMode(GameController.GameMode.TUTORIAL);
 		var dialog = ShowSelection();
-		Assert.Equal(new[] { "MainMenu", "Transition", "studio" }, Tap(dialog, "Studio"));
+		Assert.Equal(new[] { "MainMenu", "Transition", "studio" }, LevelsAfterTap(dialog, "Studio"));
 		Assert.Equal(GameController.GameMode.SURVIVAL, GameController.Mode);
 		Assert.False(dialog);
 	}
@@ -137,30 +114,30 @@ public class SurvivalGameOverTests
 	[Fact]
 	public void TheBungalowIsLockedUntilTheStoreAnswersPaidThenItsButtonsShow()
 	{
-		Launch();
+		Host.Launch();
 		AppStore.Products["1000"] = new ProductInfo { CurrencySymbol = "$", Price = "1.99" };
 		var dialog = ShowSelection();
 		Assert.Equal("$1.99", dialog.BungalowPrice.Text);
 		Assert.False(dialog.BungalowButton.gameObject.activeSelf);
 		Assert.False(dialog.BungalowLeaderboard.gameObject.activeSelf);
-		Tap(dialog, "Studio Leaderboard");
-		Assert.Equal("survival", Top<LeaderboardDialog>().Data);
-		Top<LeaderboardDialog>().Close();
+		Host.Tap(dialog, "Studio Leaderboard");
+		Assert.Equal("survival", Host.CurrentView<LeaderboardDialog>().Data);
+		Host.CurrentView<LeaderboardDialog>().Close();
 		Engine.Run(0.2f);
 
-		Tap(dialog, "Buy");
-		var message = Top<MessageDialog>();
+		Host.Tap(dialog, "Buy");
+		var message = Host.CurrentView<MessageDialog>();
 		Assert.Equal("Purchase Failure", message.Title.Text);
-		Tap(message, "Button");
+		Host.Tap(message, "Button");
 		Assert.False(Account.Instance.PrivateData.PurchaseLog.HasPurchasedProduct(ProductId.PARKING_LOT));
 
 		AppStore.PurchaseAnswer = PurchaseResult.SUCCESSFUL;
-		Tap(dialog, "Buy");
-		Assert.Same(dialog, Top<SurvivalSelectionDialog>());
+		Host.Tap(dialog, "Buy");
+		Assert.Same(dialog, Host.CurrentView<SurvivalSelectionDialog>());
 		Assert.False(dialog.BungalowPurchaseContainer.activeSelf);
 		Assert.True(dialog.BungalowButton.gameObject.activeSelf);
-		Tap(dialog, "Bungalow Leaderboard");
-		Assert.Equal("survival_bungalow", Top<LeaderboardDialog>().Data);
+		Host.Tap(dialog, "Bungalow Leaderboard");
+		Assert.Equal("survival_bungalow", Host.CurrentView<LeaderboardDialog>().Data);
 		AccountManager.LoadLocal();
 		Assert.True(Account.Instance.PrivateData.PurchaseLog.HasPurchasedProduct(ProductId.PARKING_LOT));
 	}
@@ -168,29 +145,25 @@ public class SurvivalGameOverTests
 	[Fact]
 	public void AnInvalidPurchaseOffersAReportThatOpensTheMailComposer()
 	{
-		Launch();
+		Host.Launch();
 		AppStore.PurchaseAnswer = PurchaseResult.INVALID;
 		var dialog = ShowSelection();
 		Assert.False(dialog.BungalowPrice.gameObject.activeSelf);
-		Tap(dialog, "Buy");
-		var prompt = Top<PromptDialog>();
+		Host.Tap(dialog, "Buy");
+		var prompt = Host.CurrentView<PromptDialog>();
 		Assert.StartsWith("We were unable to validate your purchase.", prompt.Message.Text);
-		var mail = new StringWriter();
-		var console = Console.Out;
-		Console.SetOut(mail);
-		Tap(prompt, "Okay");
-		Console.SetOut(console);
-		Assert.StartsWith("Mail to support@studio.example\nSubject: MelleRo vs. Zombiens Support - Purchase Verification Failed", mail.ToString());
-		Assert.Contains("\r" + Account.Instance.Id + "\r", mail.ToString());
-		Assert.Contains("\rBadRequest\r1000\r", mail.ToString());
-		Assert.Contains("\randroid\rVersion: 1.0.0", mail.ToString());
+		var mail = Host.ConsoleOutput(() => Host.Tap(prompt, "Okay"));
+		Assert.StartsWith("Mail to support@studio.example\nSubject: MelleRo vs. Zombiens Support - Purchase Verification Failed", mail);
+		Assert.Contains("\r" + Account.Instance.Id + "\r", mail);
+		Assert.Contains("\rBadRequest\r1000\r", mail);
+		Assert.Contains("\randroid\rVersion: 1.0.0", mail);
 		Assert.False(Account.Instance.PrivateData.PurchaseLog.HasPurchasedProduct(ProductId.PARKING_LOT));
 	}
 
 	[Fact]
 	public void GameOverShowsTheSessionBesideTheBestsNewestAchievementsFirstAndReplaysTheLevel()
 	{
-		Launch();
+		Host.Launch();
 		var account = Account.Instance.PublicData;
 		account.Stats.SetStat("most_waves", 12);
 		account.Stats.SetStat("high_score", 9000);
@@ -199,22 +172,22 @@ public class SurvivalGameOverTests
 		GameController.SetGameMode(GameController.GameMode.TUTORIAL);
 		Play(Scenes.bungalow);
 
-		var over = Show<GameSessionData, GameOverDialog>(DialogManagerViews.GAME_OVER_DIALOG, new GameSessionData { Waves = 7, Score = 4200 });
+		var over = Host.Show<GameSessionData, bool, GameOverDialog>(DialogManagerViews.GAME_OVER_DIALOG, new GameSessionData { Waves = 7, Score = 4200 });
 		Assert.Equal(new[] { "7", "Best: " + Color.white + "12", "4200", "Best: " + Color.white + "9000" },
 			new[] { over.Waves.Text, over.WavesBest.Text, over.Score.Text, over.ScoreBest.Text });
 		var rows = over.AchievementList.gameObject.GetComponentsInChildren<AchievementRow>();
 		Assert.Equal(6, rows.Length);
 		Assert.Equal(new[] { "Survivor", "Trap Master" }, rows.Take(2).Select(r => r.Name.Text));
 
-		Tap(over, "Leaderboards");
-		Assert.Equal("survival_bungalow", Top<LeaderboardDialog>().Data);
+		Host.Tap(over, "Leaderboards");
+		Assert.Equal("survival_bungalow", Host.CurrentView<LeaderboardDialog>().Data);
 		Assert.False(over.gameObject.activeSelf);
-		Top<LeaderboardDialog>().Close();
+		Host.CurrentView<LeaderboardDialog>().Close();
 		Engine.Run(0.2f);
-		Assert.Same(over, Top<GameOverDialog>());
+		Assert.Same(over, Host.CurrentView<GameOverDialog>());
 		Assert.Equal(rows, over.AchievementList.gameObject.GetComponentsInChildren<AchievementRow>());
 
-		Assert.Equal(new[] { "bungalow", "Transition", "bungalow" }, Tap(over, "Restart"));
+		Assert.Equal(new[] { "bungalow", "Transition", "bungalow" }, LevelsAfterTap(over, "Restart"));
 		Assert.Equal(GameController.GameMode.TUTORIAL, GameController.Mode);
 		Assert.False(over);
 	}
@@ -222,11 +195,11 @@ public class SurvivalGameOverTests
 	[Fact]
 	public void GameOverQuitLoadsTheMainMenuAndTheStudioBoardIsSurvival()
 	{
-		Launch();
+		Host.Launch();
 		Play(Scenes.studio);
 		Assert.Equal("survival", GameController.Instance.LeaderboardId);
-		var over = Show<GameSessionData, GameOverDialog>(DialogManagerViews.GAME_OVER_DIALOG, new GameSessionData());
-		Assert.Equal(new[] { "studio", "Transition", "MainMenu" }, Tap(over, "Quit"));
+		var over = Host.Show<GameSessionData, bool, GameOverDialog>(DialogManagerViews.GAME_OVER_DIALOG, new GameSessionData());
+		Assert.Equal(new[] { "studio", "Transition", "MainMenu" }, LevelsAfterTap(over, "Quit"));
 		Assert.Equal(Scenes.studio, SceneTransition.LastScene);
 	}
 }
