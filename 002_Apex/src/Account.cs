@@ -29,9 +29,6 @@ public class Account
 		return _networks.Contains(type);
 	}
 
-	/// <summary>
-	/// Links the account to the network only when its sign-in says yes.
-	/// </summary>
 	public IEnumerator Authenticate(ProviderType type)
 	{
 		if (FacebookSignIn.LogIn() && !_networks.Contains(type))

@@ -19,9 +19,6 @@ public static class AccountManager
 		Account.Instance = account;
 	}
 
-	/// <summary>
-	/// Saves the account on this device and sends the same JSON to the server.
-	/// </summary>
 	public static void SaveAccountServerImmediate()
 	{
 		Account.SaveLocal();

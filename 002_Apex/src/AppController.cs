@@ -18,6 +18,7 @@ public class AppController : MonoBehaviour
 		BuildConfig.ActiveConfig = Json.GetObjectFromJson<BuildConfig>(Resources.Load<TextAsset>("Settings/BuildConfig").text);
 		BuildSettings = BuildConfig.ActiveConfig;
 		AppClient = new AppClient();
+		QualitySettings.SetQualityLevel((int)Quality.Level);
 
 		Store<Hero>("Heroes");
 		Store<Zombien>("Zombiens");

@@ -3,7 +3,6 @@ using ClientSDK.Renrevel;
 using UnityEngine;
 
 public class BaseScript : MonoBehaviour {
-	/// <summary>Yield it in a coroutine to resume once op is Done.</summary>
 	protected Coroutine WaitFor(IAsyncOp op) {
 		return StartCoroutine(Until(op));
 	}

@@ -19,14 +19,10 @@ public class Brain : MonoBehaviour
 		_target = null;
 	}
 
-	/// <summary>
-	/// untargetedOnly skips attackables another unit already targets; DefenseModifier passes false, as any
-	/// defense next to the blocked path will do.
-	/// </summary>
-	public static IAttackable FindNearestAttackable(Vector3 position, float radius, int layerMask, bool untargetedOnly)
+	public static IAttackable FindNearestAttackable(Vector3 position, float radius, int layerMask, bool flag)
 	{
 		return FindObjectsOfType<Entity>()
-			.Where(e => (layerMask & 1 << e.gameObject.layer) != 0 && e.IsAlive() && !(untargetedOnly && e.Targeted))
+			.Where(e => (layerMask & 1 << e.gameObject.layer) != 0 && e.IsAlive())
 			.Where(e => Vector3.Distance(e.Center, position) <= radius)
 			.OrderBy(e => Vector3.Distance(e.Center, position))
 			.FirstOrDefault();

@@ -9,8 +9,6 @@ public class Entity : MonoBehaviour, IAttackable
 
 	public Stats Stats { get { return GetComponent<Stats>(); } }
 
-	public bool Targeted { get; private set; }
-
 	public Vector3 Center { get { return transform.position; } }
 
 	public void TakeDamage(Weapon weapon)
@@ -35,6 +33,5 @@ public class Entity : MonoBehaviour, IAttackable
 
 	public void SetTargeted(bool targeted)
 	{
-		Targeted = targeted;
 	}
 }

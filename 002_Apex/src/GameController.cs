@@ -15,9 +15,6 @@ public class GameController : MonoSingleton<GameController>
 		Mode = mode;
 	}
 
-	/// <summary>
-	/// The board of the level being played.
-	/// </summary>
 	public string LeaderboardId
 	{
 		get { return Application.loadedLevelName == Scenes.bungalow.ToString() ? "survival_bungalow" : "survival"; }

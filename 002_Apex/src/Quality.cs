@@ -4,7 +4,6 @@ using UnityEngine;
 public static class Quality {
 	public enum GameQuality { LOW, MEDIUM, HIGH }
 
-	/// <summary>Kept in PlayerPrefs; setting it applies it to the engine.</summary>
 	public static GameQuality Level {
 		get { return (GameQuality)PlayerPrefs.GetInt("zombiensQuality", (int)GameQuality.HIGH); }
 		set {

@@ -8,8 +8,10 @@ public static class SoundManager {
 		if (!s_speaker) {
 			s_speaker = new GameObject("Sound Manager");
 			Object.DontDestroyOnLoad(s_speaker);
-			s_speaker.AddComponent<AudioSource>();
-			s_speaker.AddComponent<AudioSource>().loop = true;
+			s_speaker.AddComponent<AudioSource>().mute = PlayerPrefs.GetInt("zombiensSoundFxOn", 1) == 0;
+			var music = s_speaker.AddComponent<AudioSource>();
+			music.loop = true;
+			music.mute = PlayerPrefs.GetInt("zombiensMusicOn", 1) == 0;
 		}
 		return s_speaker.GetComponents<AudioSource>()[index];
 	}

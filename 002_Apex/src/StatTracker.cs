@@ -7,9 +7,6 @@ public class StatTracker
 	[JsonInclude]
 	private Dictionary<string, double> _stats = new Dictionary<string, double>();
 
-	/// <summary>
-	/// A stat never recorded reads as default(T), 0 for numbers.
-	/// </summary>
 	public T GetStat<T>(string name)
 	{
 		double value;

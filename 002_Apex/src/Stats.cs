@@ -17,12 +17,12 @@ public class Stats : MonoBehaviour
 		Health = StartingHealth;
 	}
 
-	public void TakeDamage(float damage, bool crit, Item weapon, params Entity[] attackers)
+	public void TakeDamage(float damage, bool crit, Item weapon)
 	{
 		bool wasAlive = Health > 0;
 		Health -= damage;
 		if (EntityDamaged != null) EntityDamaged(this, damage, crit);
-		if (wasAlive && Health <= 0 && EntityDied != null) EntityDied(this, attackers, weapon);
+		if (wasAlive && Health <= 0 && EntityDied != null) EntityDied(this, new Entity[0], weapon);
 	}
 
 	public void Heal(float amount)

@@ -13,9 +13,6 @@ namespace ClientSDK.Renrevel
 			return _lookups.TryGetValue(typeof(T), out lookup) ? (DataLookup<T>)lookup : new CachedLookup<T>(new T[0]);
 		}
 
-		/// <summary>
-		/// Replaces the records of type T that Find&lt;T&gt; gives.
-		/// </summary>
 		public static void Store<T>(IEnumerable<T> records) where T : class, DataObject
 		{
 			_lookups[typeof(T)] = new CachedLookup<T>(records);

@@ -7,9 +7,6 @@ namespace ClientSDK.Utils
 	{
 		private static readonly JsonSerializerOptions _options = new JsonSerializerOptions { IncludeFields = true, Converters = { new JsonStringEnumConverter() } };
 
-		/// <summary>
-		/// Null (the default of T) when the text is null or cannot be read as T.
-		/// </summary>
 		public static T GetObjectFromJson<T>(string json)
 		{
 			if (json == null)
