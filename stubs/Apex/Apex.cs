@@ -53,7 +53,7 @@ namespace Apex.Steering.Components
 
 	public abstract class SteerForPathResultProcessorComponent : MonoBehaviour, IProcessPathResults
 	{
-		public int processingOrder { get; set; }
+		public int processingOrder { get; }
 		public abstract bool HandleResult(Apex.PathFinding.PathResult result, SteerForPathComponent steerer);
 	}
 }

@@ -63,8 +63,6 @@ namespace Behave.Runtime
 
 	public abstract class Tree
 	{
-		IAgent _agent;
-
 		public abstract Type LibraryActions { get; }
 		public abstract bool TickActive { get; }
 		public abstract int ActiveContext { get; set; }
@@ -99,7 +97,6 @@ namespace Behave.Runtime
 
 		protected void Init(IAgent agent)
 		{
-			_agent = agent;
 		}
 
 		protected void ReflectForwards(object target, int id, string name)

@@ -42,7 +42,6 @@ public class UIProgressBar : MonoBehaviour {
 	public Color Color = Color.white;
 }
 
-/// <summary>A control: a TAP runs the input delegate, then methodToInvoke on scriptWithMethodToInvoke; a disabled control ignores input.</summary>
 public abstract class UIControl : MonoBehaviour {
 	public bool controlIsEnabled = true;
 	public MonoBehaviour scriptWithMethodToInvoke;
@@ -68,7 +67,6 @@ public class UIButton : UIControl {
 	public Color Color = Color.white;
 }
 
-/// <summary>Shows one of its named states; a tap moves to the next.</summary>
 public class UIStateToggleBtn : UIControl {
 	public string[] states = { "Selected", "Deselected" };
 	public int state;
@@ -83,7 +81,6 @@ public class UIStateToggleBtn : UIControl {
 	protected override void Tapped() => state = (state + 1) % states.Length;
 }
 
-/// <summary>A tap focuses it (focus delegates); typed text passes the validation delegate; Commit runs the commit delegate.</summary>
 public class UITextField : UIControl, IKeyFocusable {
 	public delegate void FocusDelegate(UITextField field);
 	public delegate string ValidationDelegate(UITextField field, string text, ref int insertionPoint);
@@ -118,7 +115,6 @@ public class UITextField : UIControl, IKeyFocusable {
 
 public class UIListItemContainer : MonoBehaviour, IUIListObject { }
 
-/// <summary>Rows made by CreateItem live under the list in order, itemSpacing apart downward.</summary>
 public class UIScrollList : MonoBehaviour {
 	public Vector2 viewableArea;
 	public bool spacingAtEnds = true;

@@ -18,7 +18,7 @@ namespace Holoville.HOTween {
 
 	public enum EaseType { Linear, EaseInSine, EaseOutSine, EaseInCubic }
 	public enum LoopType { Yoyo }
-	public enum UpdateType { Update, TimeScaleIndependentUpdate }
+	public enum UpdateType { TimeScaleIndependentUpdate }
 
 	public class TweenEvent {
 		public object[] parms { get; internal set; }
@@ -125,7 +125,6 @@ namespace Holoville.HOTween {
 		});
 	}
 
-	/// <summary>A float going from start to end over duration; Update gives its value at the elapsed time.</summary>
 	public class TweenVar {
 		readonly float _start, _end, _duration;
 

@@ -28,9 +28,6 @@ public static class AppStore
 		return response;
 	}
 
-	/// <summary>
-	/// The store ids this device has paid for.
-	/// </summary>
 	public static string[] RestorePurchases()
 	{
 		return _owned.ToArray();

@@ -23,9 +23,6 @@ public static class GameServer
 		board.Add(score);
 	}
 
-	/// <summary>
-	/// Answers with the board's scores, or null when there is no such board.
-	/// </summary>
 	public static void GetScores(string boardId, Action<LeaderboardScore[]> answer)
 	{
 		_pending.Enqueue(() =>

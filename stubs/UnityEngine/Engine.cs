@@ -19,7 +19,6 @@ namespace UnityEngine {
 		static string _level;
 		static AsyncOperation _loading;
 
-		/// <summary>One frame: level load, Start, Update, due coroutines and invokes, LateUpdate, deferred destroys.</summary>
 		public static void Step(float deltaTime) {
 			Frame++;
 			Time.unscaledDeltaTime = deltaTime;
@@ -45,12 +44,10 @@ namespace UnityEngine {
 			}
 		}
 
-		/// <summary>Frames of 1/30 s for the given time.</summary>
 		public static void Run(float seconds) {
 			for (int n = (int)Math.Ceiling(seconds * 30 - 1e-3); n > 0; n--) Step(1f / 30);
 		}
 
-		/// <summary>Quits and starts afresh: OnApplicationQuit, then every object gone, PlayerPrefs cleared, time zero, no level.</summary>
 		public static void Reset() {
 			foreach (var b in Objects.SelectMany(g => g._comps.OfType<MonoBehaviour>()).Where(b => b._live).ToArray()) Send(b, "OnApplicationQuit");
 			foreach (var g in Objects) {

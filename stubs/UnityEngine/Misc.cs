@@ -45,7 +45,6 @@ namespace UnityEngine {
 		public static void SetInt(string key, int value) => _prefs[key] = value;
 		public static string GetString(string key, string defaultValue = "") => _prefs.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
 		public static void SetString(string key, string value) => _prefs[key] = value;
-		public static bool HasKey(string key) => _prefs.ContainsKey(key);
 	}
 
 	public static class Debug {
@@ -82,10 +81,9 @@ namespace UnityEngine {
 
 	public class Shader {
 		static readonly Dictionary<string, Shader> _shaders = new Dictionary<string, Shader>();
-		internal string _name;
 
 		public static Shader Find(string name) =>
-			_shaders.TryGetValue(name, out var s) ? s : _shaders[name] = new Shader { _name = name };
+			_shaders.TryGetValue(name, out var s) ? s : _shaders[name] = new Shader();
 	}
 
 	public class Material {
@@ -108,12 +106,11 @@ namespace UnityEngine {
 
 	public class SkinnedMeshRenderer : Renderer { }
 
-	public class Collider : Component {
-		public virtual Bounds bounds => new Bounds(transform.position, Vector3.zero);
+	public abstract class Collider : Component {
+		public abstract Bounds bounds { get; }
 	}
 
 	public sealed class BoxCollider : Collider {
-		public Vector3 center;
 		public Vector3 size = Vector3.one;
 
 		public override Bounds bounds {
@@ -121,7 +118,7 @@ namespace UnityEngine {
 				Quaternion r = transform.rotation;
 				Vector3 h = Vector3.Scale(size, transform.lossyScale) * 0.5f;
 				Vector3 e = Vector3.Abs(r * new Vector3(h.x, 0, 0)) + Vector3.Abs(r * new Vector3(0, h.y, 0)) + Vector3.Abs(r * new Vector3(0, 0, h.z));
-				return new Bounds(transform.TransformPoint(center), e * 2);
+				return new Bounds(transform.position, e * 2);
 			}
 		}
 	}
@@ -134,18 +131,8 @@ namespace UnityEngine {
 
 	/// <summary>Keeps what it was asked to play in Played, as the speaker would hear it.</summary>
 	public sealed class AudioSource : Behaviour {
-		public AudioClip clip;
-		public float volume = 1;
 		public bool mute, loop;
 		public readonly List<AudioClip> Played = new List<AudioClip>();
-		public bool isPlaying { get; private set; }
-
-		public void Play() {
-			isPlaying = true;
-			Played.Add(clip);
-		}
-
-		public void Stop() => isPlaying = false;
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1) => Played.Add(clip);
+		public void PlayOneShot(AudioClip clip) => Played.Add(clip);
 	}
 }

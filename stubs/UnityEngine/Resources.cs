@@ -37,7 +37,7 @@ namespace UnityEngine {
 				var b = File.ReadAllBytes(f + ".png");
 				o = new Texture2D { width = BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(16)), height = BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(20)) };
 			}
-			else if (t == typeof(AudioClip) && (File.Exists(f + ".wav") || File.Exists(f + ".ogg"))) o = new AudioClip();
+			else if (t == typeof(AudioClip) && File.Exists(f + ".wav")) o = new AudioClip();
 			if (o == null) return null;
 			o.name = Path.GetFileName(path);
 			return _cache[(path, t)] = o;
