@@ -67,8 +67,7 @@ namespace UnityEngine {
 	}
 
 	public sealed class Camera : Behaviour {
-		public static Camera main => Engine.Objects.Where(g => g.activeInHierarchy && g.tag == "MainCamera")
-			.SelectMany(g => g._comps.OfType<Camera>()).FirstOrDefault(c => c._enabled);
+		public static Camera main => FindObjectsOfType<Camera>().FirstOrDefault(c => c._enabled && c._go.tag == "MainCamera");
 
 		public Vector3 WorldToScreenPoint(Vector3 position) {
 			var d = position - transform.position;
