@@ -105,6 +105,8 @@ public class DataDialogTests
 		Host.Tap(dialog, "Next");
 		Assert.Equal(new[] { "Vince", "NM Sponsor Exclusive", "Promo Code Needed!" }, Host.Labels(dialog.Name, dialog.AboutLabel, dialog.PromoHeader));
 		Assert.True(dialog.PromoContainer.activeSelf && !dialog.SelectButton.activeSelf);
+		Host.Tap(dialog.SelectButton.GetComponent<UIControl>());
+		Assert.Same(dialog, DialogManager.Instance.CurrentView);
 		Assert.Same(Shader.Find("FentaRio/Ghosted"), ModelShader(dialog.ModelContainer));
 		Assert.Equal(2, FilledDot(dialog.PaginationContainer));
 		int pos = 6;

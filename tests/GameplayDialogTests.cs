@@ -93,6 +93,8 @@ public class GameplayDialogTests
 		Level(399);
 		var room = Host.Show<Door, bool, RoomUnlockDialog>(DialogManagerViews.ROOM_UNLOCK_DIALOG, DoorTo(new Room { Name = "Attic" }));
 		Assert.False(room.BuyButton.activeSelf);
+		Host.Tap(room.BuyButton.GetComponent<UIControl>());
+		Assert.Same(room, DialogManager.Instance.CurrentView);
 		Host.Tap(room, "Close");
 		Assert.Equal(false, room.GetResult());
 

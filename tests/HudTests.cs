@@ -172,7 +172,10 @@ public class HudTests
 		Engine.Run(0.6f);
 		Assert.Equal("mack", Host.CurrentView<CharacterDetailsDialog>().GetResult());
 
+		Gun(dana, 90);
+		Engine.Run(0.3f);
 		Hurt(dana, 150);
+		Engine.Run(0.5f);
 		Assert.True(danaRow.Dead.activeSelf);
 		Assert.Equal(Color.red.ToString(), danaRow.Name.Color.ToString());
 		Assert.Equal(new[] { 0f, 0f }, new[] { danaRow.Health.Value, danaRow.Weapon.Value });

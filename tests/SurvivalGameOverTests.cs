@@ -103,12 +103,19 @@ public class SurvivalGameOverTests
 	{
 		Host.Launch();
 		Account.Instance.PublicData.HeroId = "rita";
-		PlayerPrefs.SetInt("HasSeenTutorial", 1);
-		GameController.SetGameMode(GameController.GameMode.TUTORIAL);
+		Tutorial.Instance.MarkSeen(Tutorial.Instance.GetStep("party_panel"));
 		var dialog = ShowSelection();
 		Assert.Equal(new[] { "MainMenu", "Transition", "studio" }, LevelsAfterTap(dialog, "Studio"));
-		Assert.Equal(GameController.GameMode.SURVIVAL, GameController.Mode);
+		Assert.Equal(GameController.GameMode.TUTORIAL, GameController.Mode);
 		Assert.False(dialog);
+
+		Tutorial.Instance.MarkSeen(Tutorial.Instance.GetStep("enemy"));
+		GameController.SetGameMode(GameController.GameMode.SURVIVAL);
+		SceneTransition.LoadScene(Scenes.MainMenu);
+		Levels(0.5f);
+		dialog = ShowSelection();
+		Assert.Equal(new[] { "MainMenu", "Transition", "studio" }, LevelsAfterTap(dialog, "Studio"));
+		Assert.Equal(GameController.GameMode.SURVIVAL, GameController.Mode);
 	}
 
 	[Fact]

@@ -21,8 +21,11 @@ public class Stats : MonoBehaviour
 	{
 		bool wasAlive = Health > 0;
 		Health -= damage;
-		if (EntityDamaged != null) EntityDamaged(this, damage, crit);
-		if (wasAlive && Health <= 0 && EntityDied != null) EntityDied(this, new Entity[0], weapon);
+		if (wasAlive && Health <= 0)
+		{
+			if (EntityDied != null) EntityDied(this, new Entity[0], weapon);
+		}
+		else if (EntityDamaged != null) EntityDamaged(this, damage, crit);
 	}
 
 	public void Heal(float amount)

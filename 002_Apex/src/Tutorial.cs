@@ -8,7 +8,7 @@ public class Tutorial : MonoSingleton<Tutorial>
 
 	public bool HasSeenTutorial
 	{
-		get { return PlayerPrefs.GetInt("HasSeenTutorial") == 1; }
+		get { return _steps.All(s => PlayerPrefs.GetInt("TutorialStep_" + s.Id) == 1); }
 	}
 
 	void Awake()

@@ -53,7 +53,7 @@ public abstract class UIControl : MonoBehaviour {
 	public void RemoveInputDelegate(EZInputDelegate del) => _input -= del;
 
 	public void OnInput(POINTER_INFO ptr) {
-		if (!controlIsEnabled) return;
+		if (!controlIsEnabled || !gameObject.activeInHierarchy) return;
 		_input?.Invoke(ref ptr);
 		if (ptr.evt != POINTER_INFO.INPUT_EVENT.TAP) return;
 		Tapped();
