@@ -2,16 +2,20 @@ using System.Collections;
 using ClientSDK.Renrevel;
 using UnityEngine;
 
-public class BaseScript : MonoBehaviour {
-	protected Coroutine WaitFor(IAsyncOp op) {
+public class BaseScript : MonoBehaviour
+{
+	protected Coroutine WaitFor(IAsyncOp op)
+	{
 		return StartCoroutine(Until(op));
 	}
 
-	protected Coroutine StartAndWaitFor(IEnumerator routine) {
+	protected Coroutine StartAndWaitFor(IEnumerator routine)
+	{
 		return StartCoroutine(routine);
 	}
 
-	IEnumerator Until(IAsyncOp op) {
+	private IEnumerator Until(IAsyncOp op)
+	{
 		while (!op.Done) yield return null;
 	}
 }

@@ -6,8 +6,9 @@ public class HeroStats : Stats
 	private const int XP_PER_LEVEL = 100;
 
 	private int _xp;
+	private int _level = 1;
 
-	public int Level { get; private set; } = 1;
+	public int Level { get { return _level; } }
 
 	public float LevelProgress { get { return _xp / (float)XP_PER_LEVEL; } }
 
@@ -20,8 +21,8 @@ public class HeroStats : Stats
 		if (XpEarned != null) XpEarned(this, xp);
 		for (; _xp >= XP_PER_LEVEL; _xp -= XP_PER_LEVEL)
 		{
-			Level++;
-			if (LevelUp != null) LevelUp(this, Level);
+			_level++;
+			if (LevelUp != null) LevelUp(this, _level);
 		}
 	}
 }

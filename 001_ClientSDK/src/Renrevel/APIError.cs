@@ -1,6 +1,6 @@
 namespace ClientSDK.Renrevel
 {
-	public class APIError
-	{
-	}
+    public class APIError
+    {
+    }
 }

@@ -1,6 +1,6 @@
 namespace ClientSDK.Renrevel
 {
-	public interface DataObject : IdReferenceable
-	{
-	}
+    public interface DataObject : IdReferenceable
+    {
+    }
 }

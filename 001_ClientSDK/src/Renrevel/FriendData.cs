@@ -1,6 +1,6 @@
 namespace ClientSDK.Renrevel
 {
-	public class FriendData
-	{
-	}
+    public class FriendData
+    {
+    }
 }

@@ -1,6 +1,6 @@
 namespace ClientSDK.Renrevel
 {
-	public class FriendEntry
-	{
-	}
+    public class FriendEntry
+    {
+    }
 }

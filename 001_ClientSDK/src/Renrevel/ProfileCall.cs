@@ -1,6 +1,6 @@
 namespace ClientSDK.Renrevel
 {
-	public class ProfileCall
-	{
-	}
+    public class ProfileCall
+    {
+    }
 }

@@ -1,6 +1,6 @@
 namespace ClientSDK.Renrevel
 {
-	public class ProviderEntry<T>
-	{
-	}
+    public class ProviderEntry<T>
+    {
+    }
 }

@@ -1,7 +1,7 @@
 namespace ClientSDK.Renrevel
 {
-	public enum ProviderType
-	{
-		FACEBOOK
-	}
+    public enum ProviderType
+    {
+        FACEBOOK
+    }
 }
