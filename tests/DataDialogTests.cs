@@ -59,10 +59,8 @@ public class DataDialogTests
 		Assert.Equal("0 (0%)", Rows<StatItem>(dialog.List).First(r => r.Name.Text == "Chainsaw Purchases").Value.Text);
 		Host.Tap(dialog, "Close");
 
-		var stats = Account.Instance.PublicData.Stats;
-		foreach (var (name, value) in new[] { ("sessions_played", 7), ("time_played", 3725.9), ("longest_session", 125), ("average_session", 42),
-			("damage_done", 1234.5), ("Runner_killed", 12), ("zombiens_killed", 30), ("nail_gun", 3), ("chainsaw", 9), ("baseball_bat", 4), ("rooms_opened", 2) })
-			stats.SetStat(name, value);
+		Host.Launch("""{"Id": "zed", "PublicData": {"Stats": {"_stats": {"sessions_played": 7, "time_played": 3725.9, "longest_session": 125, "average_session": 42,"""
+			+ """ "damage_done": 1234.5, "Runner_killed": 12, "zombiens_killed": 30, "nail_gun": 3, "chainsaw": 9, "baseball_bat": 4, "rooms_opened": 2}}}}""");
 		dialog = Host.Show<bool, bool, StatsDialog>(DialogManagerViews.STATS_DIALOG, true);
 		var rows = Rows<StatItem>(dialog.List);
 		Assert.Equal(new[] { "Games Played=7", "Time Played=1hr 2min 5sec", "Longest Time Survived=2min 5sec", "Average Time Survived=42sec",
@@ -138,8 +136,7 @@ public class DataDialogTests
 	[Fact]
 	public void ZombienInfoShowsSeenCharactersAndHidesUnseenOnesOnBothPages()
 	{
-		Host.Launch();
-		Account.Instance.PrivateData.MarkCharacterSeen("runner");
+		Host.Launch("""{"Id": "zed", "PrivateData": {"_seenCharacters": ["runner"]}}""");
 		var data = new ZombienInfoDialog.CharacterInfoData { Id = "runner", Type = ZombienInfoDialog.DialogType.ZOMBIEN };
 		var dialog = Host.Show<ZombienInfoDialog.CharacterInfoData, string, ZombienInfoDialog>(DialogManagerViews.ZOMBIEN_INFO_DIALOG, data);
 		Assert.Equal(new[] { "Zombien Log", "Runner", "About Runner", "Fast", "Fragile", null },
@@ -168,12 +165,10 @@ public class DataDialogTests
 	[Fact]
 	public void SavedAccountIsReadBackAtTheNextStart()
 	{
-		Host.Launch();
+		Host.Launch("""{"Id": "zed", "PublicData": {"Stats": {"_stats": {"high_score": 1200}}}, "PrivateData": {"_seenCharacters": ["dana"]}}""");
 		var account = Account.Instance;
 		account.PublicData.HeroId = "rita";
-		account.PublicData.Stats.SetStat("high_score", 1200);
 		account.PublicData.AchievementLog.Achievements["survivor"].Unlocked = true;
-		account.PrivateData.MarkCharacterSeen("dana");
 		account.PrivateData.GrantPromo("nm_sponsor");
 		Account.SaveLocal();
 

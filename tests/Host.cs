@@ -6,10 +6,11 @@ using UnityEngine;
 /// <summary>The Unity player's part in a test: the Launch scene, dialogs shown, a player's touches, and what the player sees.</summary>
 public static class Host
 {
-	/// <summary>A fresh engine, server, store and game mode; then the Launch scene's AppController, run until it has loaded the main menu.</summary>
-	public static void Launch()
+	/// <summary>A fresh engine, server, store and game mode, and the account JSON saved on the device if given; then the Launch scene's AppController, run until it has loaded the main menu.</summary>
+	public static void Launch(string savedAccount = null)
 	{
 		Engine.Reset();
+		if (savedAccount != null) PlayerPrefs.SetString("account", savedAccount);
 		GameServer.Reset();
 		AppStore.Reset();
 		GameController.SetGameMode(GameController.GameMode.SURVIVAL);

@@ -84,6 +84,12 @@ public class HudTests
 
 	static void Hurt(HeroBase hero, float damage) => hero.Stats.TakeDamage(damage, false, null);
 
+	static void Fired(HeroBase hero, Weapon gun, float health)
+	{
+		gun.Health = health;
+		Messenger.Broadcast<Entity, Weapon>("WeaponFired", hero, gun);
+	}
+
 	static SpriteText Bubble(string step) =>
 		TutorialRig.Instance.gameObject.GetComponentsInChildren<SpriteText>().FirstOrDefault(t => t.Text == Tutorial.Instance.GetStep(step).Text);
 
@@ -146,8 +152,7 @@ public class HudTests
 		Engine.Run(0.3f);
 		Assert.Equal("0.25 0.6 red", bars());
 		mack.Stats.Heal(25);
-		gun.Fire(mack);
-		gun.Fire(mack);
+		Fired(mack, gun, 50);
 		Engine.Run(0.3f);
 		Assert.Equal("0.5 0.5 green", bars());
 		gun.Health = 100;
@@ -198,7 +203,7 @@ public class HudTests
 		Assert.Equal("1 0.5 0.6 0.8", shown());
 		stats.EarnXp(75);
 		Hurt(mack, 40);
-		gun.Fire(mack);
+		Fired(mack, gun, 75);
 		Assert.Equal("2 0.5 0.6 0.8", shown());
 		Engine.Run(1);
 		Assert.Equal("2 0.745 0.2 0.75", shown());

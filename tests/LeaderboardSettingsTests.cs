@@ -7,10 +7,10 @@ using Xunit;
 
 public class LeaderboardSettingsTests
 {
-	static Account LaunchAsZed()
+	/// <summary>Starts with the account saved as Zed's, holding these stats and friends.</summary>
+	static Account LaunchAsZed(string stats = "", string friends = "null")
 	{
-		Host.Launch();
-		Account.Instance.PublicData.Alias = "Zed";
+		Host.Launch($$"""{"Id": "zed", "PublicData": {"Alias": "Zed", "Stats": {"_stats": { {{stats}} } } }, "Friends": {{friends}} }""");
 		return Account.Instance;
 	}
 
@@ -34,20 +34,15 @@ public class LeaderboardSettingsTests
 		return new LeaderboardScore { AccountId = id, Name = name, Score = score, Data = data == null ? null : new Dictionary<string, object> { ["data"] = data } };
 	}
 
-	static Account Friend(string alias, string displayName, int score, int waves)
+	static string Friend(string alias, string displayName, int score, int waves)
 	{
-		var friend = new Account { Id = alias, DisplayName = displayName };
-		friend.PublicData.Alias = alias;
-		friend.PublicData.Stats.SetStat("high_score", score);
-		friend.PublicData.Stats.SetStat("most_waves", waves);
-		return friend;
+		return $$"""{"Id": "{{alias}}", "DisplayName": "{{displayName}}", "PublicData": {"Alias": "{{alias}}", "Stats": {"_stats": {"high_score": {{score}}, "most_waves": {{waves}} } } } }""";
 	}
 
 	[Fact]
 	public void TopListFetchesTheBoardOnceRanksItAndMarksThePlayer()
 	{
-		var me = LaunchAsZed();
-		me.PublicData.Stats.SetStat("high_score", 900);
+		var me = LaunchAsZed(""" "high_score": 900 """);
 		GameServer.PostScore("survival", Score("ann", "Ann", 500, "{\"MostWaves\": 7}"));
 		GameServer.PostScore("survival", Score("cy", "Cy", 100, "not json"));
 		GameServer.PostScore("survival", Score(me.Id, "Zed", 900, "{\"MostWaves\": 9}"));
@@ -72,8 +67,7 @@ public class LeaderboardSettingsTests
 	[Fact]
 	public void ABoardTheServerDoesNotHaveShowsTheFailureUnderTheDailyHeader()
 	{
-		var me = LaunchAsZed();
-		me.PublicData.Stats.SetStat("daily_0412_score", 640);
+		LaunchAsZed(""" "daily_0412_score": 640 """);
 		var board = ShowBoard("daily_0412");
 		Engine.Run(0.2f);
 		Assert.Equal("Leaderboard - Daily Challenge", board.Header.Text);
@@ -87,10 +81,7 @@ public class LeaderboardSettingsTests
 	[Fact]
 	public void FriendsListRanksFriendsWithThePlayerAndOffersFacebookWhenFriendless()
 	{
-		var me = LaunchAsZed();
-		me.PublicData.Stats.SetStat("high_score", 900);
-		me.PublicData.Stats.SetStat("most_waves", 9);
-		me.Friends = new[] { Friend("Bo", "", 300, 4), Friend("Ann", "Ann Lee", 1200, 12) };
+		var me = LaunchAsZed(""" "high_score": 900, "most_waves": 9 """, "[" + Friend("Bo", "", 300, 4) + ", " + Friend("Ann", "Ann Lee", 1200, 12) + "]");
 		var board = ShowBoard("survival");
 		Engine.Run(0.2f);
 		Host.Tap(board, "Friends");

@@ -170,10 +170,8 @@ public class SurvivalGameOverTests
 	[Fact]
 	public void GameOverShowsTheSessionBesideTheBestsNewestAchievementsFirstAndReplaysTheLevel()
 	{
-		Host.Launch();
+		Host.Launch("""{"Id": "zed", "PublicData": {"Stats": {"_stats": {"most_waves": 12, "high_score": 9000}}}}""");
 		var account = Account.Instance.PublicData;
-		account.Stats.SetStat("most_waves", 12);
-		account.Stats.SetStat("high_score", 9000);
 		account.AchievementLog.Achievements["survivor"].LastUpdated = new DateTime(2014, 3, 2);
 		account.AchievementLog.Achievements["trap_master"].LastUpdated = new DateTime(2014, 3, 1);
 		GameController.SetGameMode(GameController.GameMode.TUTORIAL);

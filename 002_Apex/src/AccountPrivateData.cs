@@ -16,12 +16,6 @@ public class AccountPrivateData
 		return _seenCharacters.Contains(id);
 	}
 
-	public void MarkCharacterSeen(string id)
-	{
-		if (!_seenCharacters.Contains(id))
-			_seenCharacters.Add(id);
-	}
-
 	public bool HasPromo(string promoCode)
 	{
 		return _promos.Contains(promoCode);

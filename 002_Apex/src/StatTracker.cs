@@ -12,9 +12,4 @@ public class StatTracker
 		double value;
 		return _stats.TryGetValue(name, out value) ? (T)Convert.ChangeType(value, typeof(T)) : default(T);
 	}
-
-	public void SetStat(string name, double value)
-	{
-		_stats[name] = value;
-	}
 }
