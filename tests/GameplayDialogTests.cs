@@ -85,6 +85,9 @@ public class GameplayDialogTests
 		Host.Tap(d, "Buy");
 		Assert.Equal(true, d.GetResult());
 		Assert.Null(DialogManager.Instance.CurrentView);
+
+		d = Host.Show<WeaponSpec, bool, WeaponDispenserDialog>(DialogManagerViews.WEAPON_DISPENSER_DIALOG, DataCache.Find<WeaponSpec>().Find("baseball_bat"));
+		Assert.Equal("Durability: Very High", d.Durability.Text);
 	}
 
 	[Fact]

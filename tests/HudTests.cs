@@ -30,7 +30,7 @@ public class HudTests
 
 	// What a level holds: the main camera and the HUD (its camera, the party panel top right with its
 	// Select All button, the selected hero view); then mack (the player's hero) and dana join the party.
-	static (HUD, HeroBase, HeroBase) Level(GameController.GameMode mode = GameController.GameMode.SURVIVAL)
+	static (HUD, HeroBase, HeroBase) Level(GameController.GameMode mode = GameController.GameMode.SURVIVAL, bool panelShown = true)
 	{
 		Engine.Reset();
 		GameController.SetGameMode(mode);
@@ -53,6 +53,7 @@ public class HudTests
 		var mack = Hero("mack", Constants.Heroes.PLAYER, 30);
 		var dana = Hero("dana", Constants.Heroes.STAFF, -30);
 		Engine.Step(0.1f);
+		panel.gameObject.SetActive(panelShown);
 		HeroManager.Instance.AddToParty(mack);
 		HeroManager.Instance.AddToParty(dana);
 		return (hud, mack, dana);
@@ -139,7 +140,8 @@ public class HudTests
 	[Fact]
 	public void PartyMemberRowFollowsItsHeroAndTakesTapsDoubleTapsAndLongPresses()
 	{
-		var (hud, mack, dana) = Level();
+		var (hud, mack, dana) = Level(panelShown: false);
+		hud.PartyPanel.gameObject.SetActive(true);
 		Engine.Run(1);
 		PartyPanelMember row = Rows(hud)[0], danaRow = Rows(hud)[1];
 		Assert.Equal(Color.green.ToString(), row.Name.Color.ToString());

@@ -59,6 +59,12 @@ public class PathModifierTests
 		Assert.Same(barricade, brain.TargetAttackable);
 		Assert.Same(barricade, brain.Target);
 
+		brain.ClearTarget();
+		var blockedAhead = Line(5, 6, 7);
+		modifier.Apply(blockedAhead, ModifierData.VectorPath);
+		Assert.Equal(new float[] { 5 }, Xs(blockedAhead));
+		Assert.Same(barricade, brain.TargetAttackable);
+
 		modifier.AttackDefenses = false;
 		modifier.Apply(Line(2, 4, 6, 8), ModifierData.VectorPath);
 		Assert.Null(brain.TargetAttackable);

@@ -36,7 +36,7 @@ public class AchievementsDialog : BaseView<bool, bool>
 
         List.RepositionItems();
         // Rounds the percentage down, so 3 of 8 shows "3/8 Completed (37%)" rather than 38%.
-        Completion.Text = achieved + "/" + log.Achievements.Count + " Completed (" + Mathf.FloorToInt((float)achieved / log.Achievements.Count * 100f) + "%)";
+        Completion.Text = achieved + "/" + log.Achievements.Count + " Completed (" + (log.Achievements.Count == 0 ? 0 : Mathf.FloorToInt((float)achieved / log.Achievements.Count * 100f)) + "%)";
     }
 
     public override void WillDestroy()

@@ -33,8 +33,8 @@ public class DefenseModifier : MonoModifier
             }
         }
         
-        // Keeps RemoveRange in bounds when stepping back goes below 0.
-        wasBlockedStart = Mathf.Clamp(wasBlockedStart, 0, p.vectorPath.Count);
+        // Keeps the start point when stepping back goes below 1, so the path is never emptied.
+        wasBlockedStart = Mathf.Clamp(wasBlockedStart, 1, p.vectorPath.Count);
         
         // Count removed: 10 points, blocked at index 6, step back 2 cuts at 4, removing 6.
         int nodesBeforeTruncation = p.vectorPath.Count - wasBlockedStart;

@@ -12,12 +12,14 @@ public class PartyPanel : BaseScript {
     public Transform Container;
 
     private List<PartyPanelMember> _members;
+    private List<HeroBase> _waiting;
     private bool _tweening;
 
     public void Awake () {
         _members = new List<PartyPanelMember>();
+        _waiting = new List<HeroBase>();
         // Subscribed in Awake rather than OnEnable and never removed, so heroes added while the
-        // panel is disabled still get a row.
+        // panel is disabled still get a row once it is enabled.
         HeroManager.Instance.PartyMemberAdded += OnPartyMemberAdded;
     }
 
@@ -28,6 +30,10 @@ public class PartyPanel : BaseScript {
         Messenger.AddListener<Entity, Item>("StartCrafting", OnStartCrafting);
         Messenger.AddListener<Entity, Item>("EndCrafting", ClearCraftingAlert);
         Messenger.AddListener<Entity>("AttackStopped", ClearAlert);
+        foreach (HeroBase hero in _waiting) {
+            StartCoroutine(IntroPartyMember(hero));
+        }
+        _waiting.Clear();
     }
 
     // -------------------------------------------------------------------
@@ -126,6 +132,11 @@ public class PartyPanel : BaseScript {
 
     // -------------------------------------------------------------------
     private void OnPartyMemberAdded (HeroBase hero) {
+        // A coroutine cannot start on an inactive object, so the intro waits for OnEnable.
+        if (!gameObject.activeInHierarchy) {
+            _waiting.Add(hero);
+            return;
+        }
         StartCoroutine(IntroPartyMember(hero));
     }
 

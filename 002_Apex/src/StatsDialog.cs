@@ -22,6 +22,7 @@ public class StatsDialog : BaseView<bool, bool>
 	{
 		// Clears rows left from an earlier display before adding new ones.
 		List.ClearList(true);		
+		_count = 0;
 		
 		StatTracker stats = Account.Instance.PublicData.Stats;
 		

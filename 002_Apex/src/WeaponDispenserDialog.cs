@@ -71,9 +71,9 @@ public class WeaponDispenserDialog : BaseView<WeaponSpec, bool>
 
 		for (int i = 0; i < durabilityStrings.Length; i++)
 		{
-			// Each band's upper edge is inclusive, so the weapon with the most shots lands in the
-			// last band.
-			if (curShots <= (i+1) * iterations)
+			// Each band's upper edge is inclusive, and the last band takes the rest, so the weapon
+			// with the most shots and one that loses no health per shot land in it.
+			if (curShots <= (i+1) * iterations || i == durabilityStrings.Length - 1)
 			{
 				Durability.Text = "Durability: " + durabilityStrings[i];
 				break;
