@@ -46,7 +46,7 @@ public class AchievementRow : UIListItemContainer
         {
 
             // The bar's width is the fraction done: progress 3 of goal 10 scales it to 0.3.
-            Progress.transform.localScale = new Vector3((float)record.Progress / (float)spec.Goal, 1f, 1f);
+            Progress.transform.localScale = new Vector3((float)record.Progress / spec.Goal, 1f, 1f);
         }
         else
         {

@@ -18,7 +18,7 @@ public class DefenseModifier : MonoModifier
 	public override void Apply (Path p, ModifierData source) {
 		if (!enabled || p.error || p.vectorPath == null || p.vectorPath.Count < 2) return;
         // Path length by default, so without a blocked point nothing is removed or retargeted.
-        int wasBlockedStart = p.vectorPath.Count;
+        int cutIndex = p.vectorPath.Count;
         //If any referenced nodes are blocked, remove them
         for (int i =0; i < p.vectorPath.Count; i++)
         {
@@ -28,20 +28,20 @@ public class DefenseModifier : MonoModifier
             if (node.node.Tag == 2)
             {
                 // Cut NodesToStepBack points before the first tag-2 point.
-                wasBlockedStart = (i - NodesToStepBack);
+                cutIndex = i - NodesToStepBack;
                 break;
             }
         }
         
         // Keeps the start point when stepping back goes below 1, so the path is never emptied.
-        wasBlockedStart = Mathf.Clamp(wasBlockedStart, 1, p.vectorPath.Count);
+        cutIndex = Mathf.Clamp(cutIndex, 1, p.vectorPath.Count);
         
         // Count removed: 10 points, blocked at index 6, step back 2 cuts at 4, removing 6.
-        int nodesBeforeTruncation = p.vectorPath.Count - wasBlockedStart;
+        int removedCount = p.vectorPath.Count - cutIndex;
 
-        p.vectorPath.RemoveRange(wasBlockedStart, nodesBeforeTruncation);
+        p.vectorPath.RemoveRange(cutIndex, removedCount);
 
-        if (nodesBeforeTruncation > 0)
+        if (removedCount > 0)
         {
             if (AttackDefenses)
             {

@@ -31,8 +31,7 @@ public class FloatingText : MonoSingleton<FloatingText> {
 
 	// Use this for initialization
 	void Awake() {
-		var fc = new GameObject("Float Container");
-		_floatContainer = fc.transform;
+		_floatContainer = new GameObject("Float Container").transform;
 		_floatContainer.parent = this.transform;
 		
 		_positions = new Dictionary<Transform, Vector3>();

@@ -20,8 +20,7 @@ public class GameHealthBars : MonoSingleton<GameHealthBars> {
 	void Awake() {
 		_bars = new Dictionary<Transform, GameObject>();
 		
-		var fc = new GameObject("Health Bar Container");
-		_container = fc.transform;
+		_container = new GameObject("Health Bar Container").transform;
 		_container.position = Vector3.zero;
 
 	}

@@ -10,23 +10,23 @@ public class ItemFootprint : MonoBehaviour {
 		// scale below becomes zero.
 		var b = new Bounds();
 		
-		var first = false;
+		var hasBounds = false;
 		
 		foreach (var c in item.gameObject.GetComponentsInChildren<BoxCollider>()) {
-			if (!first) {
+			if (!hasBounds) {
 				b = c.bounds;
 			} else {
 				b.Encapsulate(c.bounds);
 			}
-			first = true;
+			hasBounds = true;
 		}		
 		
 		// Ratio of item size to this footprint's own collider on the ground plane (x and z),
 		// padded 20%; e.g. 4 over 2 gives 2.4.
 		var xScale = b.size.x / collider.bounds.size.x;
-		var yScale = b.size.z / collider.bounds.size.z;
+		var zScale = b.size.z / collider.bounds.size.z;
 		
-		Container.transform.localScale = new Vector3(xScale * 1.2f, 1.0f, yScale * 1.2f);
+		Container.transform.localScale = new Vector3(xScale * 1.2f, 1.0f, zScale * 1.2f);
 		
 		transform.parent = item.transform;
 		transform.localPosition = Vector3.zero;

@@ -109,11 +109,10 @@ public class LeaderboardDialog : BaseView<string, bool>
             // unparsed object leaves them at 0.
             if (sorted[i].Data != null && sorted[i].Data.ContainsKey("data"))
             {
-                LeaderboardScore player = sorted[i];
-                ZombienFriendData b = Json.GetObjectFromJson<ZombienFriendData>(player.Data["data"] as string);
+                ZombienFriendData friendData = Json.GetObjectFromJson<ZombienFriendData>(sorted[i].Data["data"] as string);
                 
-                if (b != null)
-                    waves = b.MostWaves;
+                if (friendData != null)
+                    waves = friendData.MostWaves;
             }
 
             IUIListObject item = List.CreateItem(LeaderboardRowPrefab);
@@ -179,24 +178,24 @@ public class LeaderboardDialog : BaseView<string, bool>
         }
 
         // Add ourselves last.
-        LeaderboardFriend essEmm = new LeaderboardFriend();
-        essEmm.Name = Account.Instance.PublicData.Alias;
+        LeaderboardFriend self = new LeaderboardFriend();
+        self.Name = Account.Instance.PublicData.Alias;
         if (!string.IsNullOrEmpty(Account.Instance.DisplayName))
-            essEmm.Name += " (" + Account.Instance.DisplayName + ")";
-        essEmm.AccountId = Account.Instance.Id;
+            self.Name += " (" + Account.Instance.DisplayName + ")";
+        self.AccountId = Account.Instance.Id;
         if (_data == "survival")
         {
-            essEmm.Score = Account.Instance.PublicData.Stats.GetStat<int>("high_score");
-            essEmm.Waves = Account.Instance.PublicData.Stats.GetStat<int>("most_waves");
+            self.Score = Account.Instance.PublicData.Stats.GetStat<int>("high_score");
+            self.Waves = Account.Instance.PublicData.Stats.GetStat<int>("most_waves");
         }
         else
         {
-            essEmm.Score = Account.Instance.PublicData.Stats.GetStat<int>(_data + "_score");
-            essEmm.Waves = Account.Instance.PublicData.Stats.GetStat<int>(_data + "_waves");
+            self.Score = Account.Instance.PublicData.Stats.GetStat<int>(_data + "_score");
+            self.Waves = Account.Instance.PublicData.Stats.GetStat<int>(_data + "_waves");
         }
         // The player is always listed, so the friends view has a rank for them even with no
         // friends.
-        sorted.Add(essEmm);
+        sorted.Add(self);
 
         sorted.Sort(delegate(LeaderboardFriend x, LeaderboardFriend y)
         {

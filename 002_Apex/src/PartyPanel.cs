@@ -168,7 +168,6 @@ public class PartyPanel : BaseScript {
         // devices.
         float MEMBER_HEIGHT = height * scaleFactor;
         float MEMBER_WIDTH = 270f * scaleFactor;
-        Tweener tween = null;
         GameObject instance = (GameObject)Object.Instantiate(PartyMemberPrefab);
         instance.transform.parent = Container;
         instance.transform.localPosition = Vector3.zero;
@@ -189,7 +188,7 @@ public class PartyPanel : BaseScript {
             OnHeroSelected(hero);
         }
 
-        tween = HOTween.To(
+        Tweener tween = HOTween.To(
             instance.transform,
             0.34f,
             new TweenParms().Prop("localPosition", pos).Ease(EaseType.EaseOutSine)

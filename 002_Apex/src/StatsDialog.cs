@@ -52,7 +52,7 @@ public class StatsDialog : BaseView<bool, bool>
 		foreach (WeaponSpec weapon in weapons)
 		{
 			if (weapon.HealthLostPerFire == 0f) continue;
-			total += (float)stats.GetStat<int>(weapon.Id);
+			total += stats.GetStat<int>(weapon.Id);
 		}
 		
 		foreach (WeaponSpec weapon in weapons)
@@ -61,7 +61,7 @@ public class StatsDialog : BaseView<bool, bool>
 			int purchases = stats.GetStat<int>(weapon.Id);
 			// A zero total gives 0% instead of dividing by zero; e.g. 3 of 12 purchases shows "3
 			// (25%)".
-			int percent = total == 0f ? 0 : Mathf.RoundToInt(((float)purchases / total) * 100f);
+			int percent = total == 0f ? 0 : Mathf.RoundToInt((purchases / total) * 100f);
 			CreateEntry(weapon.Name + " Purchases", purchases + " (" + percent + "%)");
 		}
 		
@@ -97,7 +97,7 @@ public class StatsDialog : BaseView<bool, bool>
 	
 	private string FormatTimeSpan(TimeSpan span)
 	{
-		string output = string.Empty;
+		string output;
 		
 		if (span.TotalHours >= 1)
 			output = string.Format("{0}hr {1}min {2}sec", span.Days * 24 + span.Hours, span.Minutes, span.Seconds);

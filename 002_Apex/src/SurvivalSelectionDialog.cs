@@ -174,13 +174,10 @@ public class SurvivalSelectionDialog : BaseView<bool, bool>
 	private void OnFailureResponse(bool choice)
 	{
 		if (choice){
-			string msg = string.Empty;
 			string authKey = Account.Instance.Id;
 			string deviceModel = SystemInfo.deviceModel;
 			
-			string platformName = string.Empty;
-
-			platformName = "android";
+			string platformName = "android";
 					
 			string version = AppController.BuildSettings.BuildVersion ?? string.Empty;
 
@@ -189,7 +186,7 @@ public class SurvivalSelectionDialog : BaseView<bool, bool>
 				version = "Version: "+version;
 			}
 
-			msg = string.Format
+			string msg = string.Format
 			(
 			 	"\r\r\rDO NOT EDIT BELOW THIS LINE --------------------\r\r{0}\r{1}\r{2}\r{3}\r{4}\r{5}\r{6}",
 			 	authKey,

@@ -67,13 +67,13 @@ public class WeaponDispenserDialog : BaseView<WeaponSpec, bool>
 		// Offset from the lowest shot count; e.g. with range 20 to 120, bands are 20 wide and 70
 		// shots falls in "Okay".
 		float curShots = _data.Health / _data.HealthLostPerFire - lowestAmountOfShots;
-		float iterations = totalShotRange / durabilityStrings.Length;
+		float bandWidth = totalShotRange / durabilityStrings.Length;
 
 		for (int i = 0; i < durabilityStrings.Length; i++)
 		{
 			// Each band's upper edge is inclusive, and the last band takes the rest, so the weapon
 			// with the most shots and one that loses no health per shot land in it.
-			if (curShots <= (i+1) * iterations || i == durabilityStrings.Length - 1)
+			if (curShots <= (i+1) * bandWidth || i == durabilityStrings.Length - 1)
 			{
 				Durability.Text = "Durability: " + durabilityStrings[i];
 				break;
@@ -87,9 +87,9 @@ public class WeaponDispenserDialog : BaseView<WeaponSpec, bool>
 		if (AdminFlags.IsSet("freeWeapons"))
 			enabled = true;
 		
-		Color buttonDisabledColor = enabled ? Color.white : new Color(0.5f, 0.5f, 0.5f, 1.0f);
-		BuyButton.spriteText.Color = buttonDisabledColor;
-		BuyButton.Color = buttonDisabledColor;
+		Color buttonColor = enabled ? Color.white : new Color(0.5f, 0.5f, 0.5f, 1.0f);
+		BuyButton.spriteText.Color = buttonColor;
+		BuyButton.Color = buttonColor;
 		BuyButton.controlIsEnabled = enabled;
 		if (enabled)
 		{

@@ -26,12 +26,12 @@ public class WeaponRangeModifier : MonoModifier
             return;
         }
 
-        var ourPosition = _brain.Target.transform.position;
+        var targetPosition = _brain.Target.transform.position;
         // Using 90% of the range keeps the stop point inside the weapon's reach. A range of 10
         // gives 9.
         var maxCombatDist = _equipper.CombatMaxRange * 0.9f;
         
-        if (Vector3.Distance(ourPosition, p.vectorPath[0]) < maxCombatDist)
+        if (Vector3.Distance(targetPosition, p.vectorPath[0]) < maxCombatDist)
         {
             p.vectorPath.Clear();
             return;
@@ -41,7 +41,7 @@ public class WeaponRangeModifier : MonoModifier
         var i = 0;
         for (; i < p.vectorPath.Count; i++)
         {
-            var dist = Vector3.Distance(p.vectorPath[i], ourPosition);
+            var dist = Vector3.Distance(p.vectorPath[i], targetPosition);
             if (dist < maxCombatDist)
             {
                 // Index 0 was already found out of range, so i is at least 1 here. The point is

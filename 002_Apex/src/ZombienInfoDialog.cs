@@ -157,7 +157,7 @@ public class ZombienInfoDialog : BaseView<ZombienInfoDialog.CharacterInfoData, s
 			go.transform.parent = PaginationContainer;
 			go.transform.localPosition = Vector3.zero;
 			float newX = spacing * i - initialSpacing;
-			CSTransform.DeltaLocalX(go.transform, (newX));
+			CSTransform.DeltaLocalX(go.transform, newX);
 			
 			PaginationDot pagination = go.gameObject.GetComponent<PaginationDot>();
 			pagination.Index = i;
